@@ -1,0 +1,16 @@
+using RestSharp;
+
+namespace OBROVIO.Droid.Helpers
+{
+    /// <summary>
+    /// Builds a new RestClient for the web service on each call.
+    /// </summary>
+    public class API
+    {
+        public static RestClient GetClient()
+        {
+            var url = new RestClient("https://fieldapi.example");
+            return url;
+        }
+    }
+}
