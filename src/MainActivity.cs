@@ -87,7 +87,7 @@ namespace OBROVIO.Droid
                     {
                         RunOnUiThread(() =>
                         {
-                            _dialog = ShowProgress();
+                            _dialog = ShowProgress("", "");
                         });
                         // Login makes blocking network calls, so it runs off the UI thread. Every
                         // view change inside it goes through RunOnUiThread.

@@ -44,6 +44,12 @@ namespace OBROVIO.Droid {
 			
 			private Animation() {
 			}
+			
+			// aapt resource value: 0x7f04000c
+			public const int fade_in = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int fade_out = 2130968589;
 		}
 		
 		public class Attribute {

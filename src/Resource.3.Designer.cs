@@ -526,6 +526,105 @@ namespace OBROVIO.Droid {
 			
 			private Drawable() {
 			}
+			
+			// aapt resource value: 0x7f0200ab
+			public const int aButtonWelcome231 = 2130837675;
+			
+			// aapt resource value: 0x7f0200ac
+			public const int aPurpleRoundRectangle = 2130837676;
+			
+			// aapt resource value: 0x7f0200ad
+			public const int banner = 2130837677;
+			
+			// aapt resource value: 0x7f0200ae
+			public const int button_green = 2130837678;
+			
+			// aapt resource value: 0x7f0200af
+			public const int button_red = 2130837679;
+			
+			// aapt resource value: 0x7f0200b0
+			public const int button_style_green = 2130837680;
+			
+			// aapt resource value: 0x7f0200b1
+			public const int button_style_grey = 2130837681;
+			
+			// aapt resource value: 0x7f0200b2
+			public const int camera = 2130837682;
+			
+			// aapt resource value: 0x7f0200b3
+			public const int cancel = 2130837683;
+			
+			// aapt resource value: 0x7f0200b4
+			public const int costar = 2130837684;
+			
+			// aapt resource value: 0x7f0200b5
+			public const int edittext = 2130837685;
+			
+			// aapt resource value: 0x7f0200b6
+			public const int edittext_with_border = 2130837686;
+			
+			// aapt resource value: 0x7f0200b7
+			public const int finalOne = 2130837687;
+			
+			// aapt resource value: 0x7f0200b8
+			public const int greenCheck = 2130837688;
+			
+			// aapt resource value: 0x7f0200b9
+			public const int ic_camera = 2130837689;
+			
+			// aapt resource value: 0x7f0200ba
+			public const int ic_check = 2130837690;
+			
+			// aapt resource value: 0x7f0200bb
+			public const int icbca = 2130837691;
+			
+			// aapt resource value: 0x7f0200bc
+			public const int input_design = 2130837692;
+			
+			// aapt resource value: 0x7f0200bd
+			public const int input_round = 2130837693;
+			
+			// aapt resource value: 0x7f0200be
+			public const int loading = 2130837694;
+			
+			// aapt resource value: 0x7f0200bf
+			public const int newappbanner = 2130837695;
+			
+			// aapt resource value: 0x7f0200c0
+			public const int newshutter = 2130837696;
+			
+			// aapt resource value: 0x7f0200c1
+			public const int overlay1 = 2130837697;
+			
+			// aapt resource value: 0x7f0200c2
+			public const int plate_lines = 2130837698;
+			
+			// aapt resource value: 0x7f0200c3
+			public const int rectangle_border = 2130837699;
+			
+			// aapt resource value: 0x7f0200c4
+			public const int redx = 2130837700;
+			
+			// aapt resource value: 0x7f0200c5
+			public const int round_button_checkout = 2130837701;
+			
+			// aapt resource value: 0x7f0200c6
+			public const int rounded_button = 2130837702;
+			
+			// aapt resource value: 0x7f0200c7
+			public const int rounded_button_red = 2130837703;
+			
+			// aapt resource value: 0x7f0200c8
+			public const int shootbutton = 2130837704;
+			
+			// aapt resource value: 0x7f0200c9
+			public const int spinner_dropdown_layout = 2130837705;
+			
+			// aapt resource value: 0x7f0200ca
+			public const int spinner_layout = 2130837706;
+			
+			// aapt resource value: 0x7f0200cb
+			public const int take_icon = 2130837707;
 		}
 		
 		public class Id {
@@ -1202,6 +1301,183 @@ namespace OBROVIO.Droid {
 			
 			private Id() {
 			}
+			
+			// aapt resource value: 0x7f0b00de
+			public const int FuellevelSlider = 2131427550;
+			
+			// aapt resource value: 0x7f0b00df
+			public const int addButton = 2131427551;
+			
+			// aapt resource value: 0x7f0b00e0
+			public const int badLTEImage = 2131427552;
+			
+			// aapt resource value: 0x7f0b00e1
+			public const int badWifiImage = 2131427553;
+			
+			// aapt resource value: 0x7f0b00e2
+			public const int btVChkCancel = 2131427554;
+			
+			// aapt resource value: 0x7f0b00e3
+			public const int btVChkSave = 2131427555;
+			
+			// aapt resource value: 0x7f0b00e4
+			public const int btnAMSJob = 2131427556;
+			
+			// aapt resource value: 0x7f0b00e5
+			public const int btnAddCameraImages = 2131427557;
+			
+			// aapt resource value: 0x7f0b00e6
+			public const int btnAddTeam = 2131427558;
+			
+			// aapt resource value: 0x7f0b00e7
+			public const int btnBack = 2131427559;
+			
+			// aapt resource value: 0x7f0b00e8
+			public const int btnBilling = 2131427560;
+			
+			// aapt resource value: 0x7f0b00e9
+			public const int btnCompleteJob = 2131427561;
+			
+			// aapt resource value: 0x7f0b00ea
+			public const int btnIssuesComplete = 2131427562;
+			
+			// aapt resource value: 0x7f0b00eb
+			public const int btnLookup = 2131427563;
+			
+			// aapt resource value: 0x7f0b00ec
+			public const int btnReports = 2131427564;
+			
+			// aapt resource value: 0x7f0b00ed
+			public const int btnRetake = 2131427565;
+			
+			// aapt resource value: 0x7f0b00ee
+			public const int buttonCapture = 2131427566;
+			
+			// aapt resource value: 0x7f0b00ef
+			public const int code = 2131427567;
+			
+			// aapt resource value: 0x7f0b00f0
+			public const int completed = 2131427568;
+			
+			// aapt resource value: 0x7f0b00f1
+			public const int completedby = 2131427569;
+			
+			// aapt resource value: 0x7f0b00f2
+			public const int countItem = 2131427570;
+			
+			// aapt resource value: 0x7f0b00f3
+			public const int dialog_opname = 2131427571;
+			
+			// aapt resource value: 0x7f0b00f4
+			public const int dialog_opnumber = 2131427572;
+			
+			// aapt resource value: 0x7f0b00f5
+			public const int editTextCarReg = 2131427573;
+			
+			// aapt resource value: 0x7f0b00f6
+			public const int excheck = 2131427574;
+			
+			// aapt resource value: 0x7f0b00f7
+			public const int gotocamera = 2131427575;
+			
+			// aapt resource value: 0x7f0b00f8
+			public const int gotomap = 2131427576;
+			
+			// aapt resource value: 0x7f0b00f9
+			public const int gridView = 2131427577;
+			
+			// aapt resource value: 0x7f0b00fa
+			public const int homeButton = 2131427578;
+			
+			// aapt resource value: 0x7f0b00fb
+			public const int ibtnLogin = 2131427579;
+			
+			// aapt resource value: 0x7f0b00fc
+			public const int imageViewCam = 2131427580;
+			
+			// aapt resource value: 0x7f0b00fd
+			public const int imgview = 2131427581;
+			
+			// aapt resource value: 0x7f0b00fe
+			public const int itemImageView = 2131427582;
+			
+			// aapt resource value: 0x7f0b00ff
+			public const int llBackEditDamages = 2131427583;
+			
+			// aapt resource value: 0x7f0b0100
+			public const int llBtnCancel = 2131427584;
+			
+			// aapt resource value: 0x7f0b0101
+			public const int llBtnSaveDamages = 2131427585;
+			
+			// aapt resource value: 0x7f0b0102
+			public const int lookupdate = 2131427586;
+			
+			// aapt resource value: 0x7f0b0103
+			public const int lvTeam = 2131427587;
+			
+			// aapt resource value: 0x7f0b0104
+			public const int name = 2131427588;
+			
+			// aapt resource value: 0x7f0b0105
+			public const int nameItem = 2131427589;
+			
+			// aapt resource value: 0x7f0b0106
+			public const int noInternetImage = 2131427590;
+			
+			// aapt resource value: 0x7f0b0107
+			public const int recheck = 2131427591;
+			
+			// aapt resource value: 0x7f0b0108
+			public const int siteIdViewN = 2131427592;
+			
+			// aapt resource value: 0x7f0b0109
+			public const int spinnerCode = 2131427593;
+			
+			// aapt resource value: 0x7f0b010a
+			public const int spnHpaReg = 2131427594;
+			
+			// aapt resource value: 0x7f0b010b
+			public const int store = 2131427595;
+			
+			// aapt resource value: 0x7f0b010c
+			public const int teammembername = 2131427596;
+			
+			// aapt resource value: 0x7f0b010d
+			public const int teammembernumber = 2131427597;
+			
+			// aapt resource value: 0x7f0b010e
+			public const int textViewOpsName = 2131427598;
+			
+			// aapt resource value: 0x7f0b010f
+			public const int textViewOpsNumber = 2131427599;
+			
+			// aapt resource value: 0x7f0b0110
+			public const int tvVersion = 2131427600;
+			
+			// aapt resource value: 0x7f0b0111
+			public const int txtAmsLocationId = 2131427601;
+			
+			// aapt resource value: 0x7f0b0112
+			public const int txtAmsLocationName = 2131427602;
+			
+			// aapt resource value: 0x7f0b0113
+			public const int txtCustomerName = 2131427603;
+			
+			// aapt resource value: 0x7f0b0114
+			public const int txtFormName = 2131427604;
+			
+			// aapt resource value: 0x7f0b0115
+			public const int txtJobOperator = 2131427605;
+			
+			// aapt resource value: 0x7f0b0116
+			public const int txtLabelEmployeeName = 2131427606;
+			
+			// aapt resource value: 0x7f0b0117
+			public const int txtLocationName = 2131427607;
+			
+			// aapt resource value: 0x7f0b0118
+			public const int txtPass = 2131427608;
 		}
 		
 		public class Integer {
@@ -1462,6 +1738,87 @@ namespace OBROVIO.Droid {
 			
 			private Layout() {
 			}
+			
+			// aapt resource value: 0x7f03004b
+			public const int SpinnerDropDownItem = 2130903115;
+			
+			// aapt resource value: 0x7f03004c
+			public const int SpinnerList = 2130903116;
+			
+			// aapt resource value: 0x7f03004d
+			public const int SplashScreen = 2130903117;
+			
+			// aapt resource value: 0x7f03004e
+			public const int Step1 = 2130903118;
+			
+			// aapt resource value: 0x7f03004f
+			public const int a_VehicleLookup = 2130903119;
+			
+			// aapt resource value: 0x7f030050
+			public const int activity_cameraImages = 2130903120;
+			
+			// aapt resource value: 0x7f030051
+			public const int activity_nfc = 2130903121;
+			
+			// aapt resource value: 0x7f030052
+			public const int gridview_item_image = 2130903122;
+			
+			// aapt resource value: 0x7f030053
+			public const int items_ams_locations = 2130903123;
+			
+			// aapt resource value: 0x7f030054
+			public const int items_referal = 2130903124;
+			
+			// aapt resource value: 0x7f030055
+			public const int items_report = 2130903125;
+			
+			// aapt resource value: 0x7f030056
+			public const int jobcomplete = 2130903126;
+			
+			// aapt resource value: 0x7f030057
+			public const int layout_alert_and_ams_qr_nfc = 2130903127;
+			
+			// aapt resource value: 0x7f030058
+			public const int layout_alert_takepicture = 2130903128;
+			
+			// aapt resource value: 0x7f030059
+			public const int message = 2130903129;
+			
+			// aapt resource value: 0x7f03005a
+			public const int name_view = 2130903130;
+			
+			// aapt resource value: 0x7f03005b
+			public const int no_ams_main = 2130903131;
+			
+			// aapt resource value: 0x7f03005c
+			public const int operator_message_dialog = 2130903132;
+			
+			// aapt resource value: 0x7f03005d
+			public const int preferencelayout = 2130903133;
+			
+			// aapt resource value: 0x7f03005e
+			public const int site_card_items = 2130903134;
+			
+			// aapt resource value: 0x7f03005f
+			public const int spinner_dropdown_item = 2130903135;
+			
+			// aapt resource value: 0x7f030060
+			public const int step2 = 2130903136;
+			
+			// aapt resource value: 0x7f030061
+			public const int takepicture = 2130903137;
+			
+			// aapt resource value: 0x7f030062
+			public const int team_activity = 2130903138;
+			
+			// aapt resource value: 0x7f030063
+			public const int teammemberslayout = 2130903139;
+			
+			// aapt resource value: 0x7f030064
+			public const int test_layout = 2130903140;
+			
+			// aapt resource value: 0x7f030065
+			public const int vehiclelookuplayout = 2130903141;
 		}
 		
 		public class String {

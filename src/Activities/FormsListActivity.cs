@@ -9,7 +9,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Graphics.Drawables;
 using Android.Graphics;
 using Newtonsoft.Json;
 using static Android.Widget.AdapterView;

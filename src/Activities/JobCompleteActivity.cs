@@ -14,7 +14,6 @@ using Microsoft.WindowsAzure.Storage.Auth;
 using Microsoft.WindowsAzure.Storage.Blob;
 using System.IO;
 using System.Collections.Generic;
-using Android.Net;
 using System.Net;
 using ZXing.Mobile;
 using System.Threading;

@@ -20,8 +20,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using CustomCamera.Android;
 using System.Net;
-using Java.Interop;
-using Java.Util.Zip;
 using RestSharp.Extensions;
 using Felipecsl.GifImageViewLibrary;
 

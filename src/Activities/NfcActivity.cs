@@ -10,7 +10,6 @@ using Android.Widget;
 using OBROVIO.Droid.Helpers;
 using OBROVIO.Droid.Models;
 using Java.IO;
-using Javax.Crypto;
 using Microsoft.AppCenter.Crashes;
 using RestSharp;
 using System;

@@ -20,9 +20,6 @@ using OBROVIO.Droid.Helpers;
 using System.Net.Http;
 using RestSharp;
 using CustomCamera.Android;
-using SupportFragment = Android.Support.V4.App.Fragment;
-using SupportFragmentManager = Android.Support.V4.App.FragmentManager;
-using Plugin;
 using Android.Text;
 
 namespace OBROVIO.Droid.Activities

@@ -7,17 +7,13 @@ using Android.Widget;
 using Android.OS;
 using AlertDialog = Android.App.AlertDialog;
 using OBROVIO.Droid.Helpers;
-using OBROVIO.Droid.ViewModels;
 using ZXing.Mobile;
 using RestSharp;
 using Newtonsoft.Json;
 using OBROVIO.Droid.Models;
-using Plugin.CustomCamera;
 using Android.Graphics;
 using Android.Media;
-using Android.Provider;
 using Newtonsoft.Json.Linq;
-using Android.Text.Style;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter.Analytics;
 

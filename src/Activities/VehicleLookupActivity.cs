@@ -13,10 +13,7 @@ using OBROVIO.Droid.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Android.Content;
-using Android.Hardware.Camera2;
-using Android.Support.V4.Content;
 using Android.Graphics;
-using Android.Provider;
 
 namespace OBROVIO.Droid.Activities
 {

@@ -1,0 +1,85 @@
+// Stand-in for Mono.Android's runtime and Java interop types that the app names.
+using System;
+
+namespace Android.Runtime
+{
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ResourceDesignerAttribute : Attribute
+    {
+        public ResourceDesignerAttribute(string fullName) { FullName = fullName; }
+        public string FullName { get; }
+        public bool IsApplication { get; set; }
+    }
+
+    /// <summary>Hands the app's resource ids to the libraries' Resource classes, once.</summary>
+    public static class ResourceIdManager
+    {
+        static bool done;
+
+        public static void UpdateIdValues()
+        {
+            if (done) return;
+            done = true;
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                var designer = (ResourceDesignerAttribute)Attribute.GetCustomAttribute(assembly, typeof(ResourceDesignerAttribute));
+                if (designer?.IsApplication == true)
+                    assembly.GetType(designer.FullName)?.GetMethod("UpdateIdValues")?.Invoke(null, null);
+            }
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute { }
+}
+
+namespace Java.Lang
+{
+    public class Object : IDisposable
+    {
+        public virtual void Dispose() { }
+    }
+
+    public class String : Object
+    {
+        readonly string value;
+        public String(string value) { this.value = value; }
+        public override string ToString() => value;
+    }
+
+    public class Exception : System.Exception
+    {
+        public Exception() { }
+        public Exception(string message) : base(message) { }
+    }
+}
+
+namespace Java.IO
+{
+    /// <summary>A path, as java.io.File is.</summary>
+    public class File : Java.Lang.Object
+    {
+        public File(string path) { Path = path; }
+        public File(File dir, string name) : this(System.IO.Path.Combine(dir.Path, name)) { }
+        public File(string dir, string name) : this(System.IO.Path.Combine(dir, name)) { }
+
+        public string Path { get; }
+        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
+        public string Name => System.IO.Path.GetFileName(Path);
+
+        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
+        public bool Mkdirs()
+        {
+            if (Exists()) return false;
+            System.IO.Directory.CreateDirectory(Path);
+            return true;
+        }
+        public bool Delete()
+        {
+            if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; }
+            if (System.IO.Directory.Exists(Path)) { System.IO.Directory.Delete(Path); return true; }
+            return false;
+        }
+        public override string ToString() => Path;
+    }
+}

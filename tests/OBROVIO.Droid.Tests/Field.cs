@@ -1,0 +1,88 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using Backend;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace OBROVIO.Droid.Tests
+{
+    /// <summary>Azurite on a free loopback port, for the whole run.</summary>
+    public sealed class Field : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        readonly Process azurite;
+        readonly string data = Directory.CreateTempSubdirectory("azurite").FullName;
+
+        public Field()
+        {
+            var port = FreePort();
+            azurite = Process.Start(new ProcessStartInfo(Path.Combine(Root, "stubs/azurite/node_modules/.bin/azurite-blob"),
+                $"--silent --skipApiVersionCheck --blobHost 127.0.0.1 --blobPort {port} --location {data}") { UseShellExecute = false });
+            var sw = Stopwatch.StartNew();
+            while (!Listening(port))
+            {
+                if (sw.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("Azurite did not start");
+                Thread.Sleep(100);
+            }
+            Storage = "DefaultEndpointsProtocol=http;AccountName=devstoreaccount1;AccountKey=Eby8vdM02xNOcqFlqUwJPLlmEtlCDXJ1OUzFT50uSRZ6IFsuFq2UVErCz4I6tq/K1SZFPTOtr/KBHBeksoGMGw==;"
+                + $"BlobEndpoint=http://127.0.0.1:{port}/devstoreaccount1;";
+            Environment.SetEnvironmentVariable("OBROVIO_STORAGE", Storage);
+        }
+
+        public string Storage { get; }
+
+        /// <summary>A back end on the sample seed, on a free port, with the settings pointed at it.</summary>
+        public (WebApplication App, Store Store) StartBackend()
+        {
+            var app = Server.StartAsync(Path.Combine(Root, "stubs/Backend/seed.json"), "http://127.0.0.1:0", Storage).GetAwaiter().GetResult();
+            var address = Server.Address(app);
+            foreach (var setting in new[] { "OBROVIO_API_URL", "OBROVIO_JOBS_API_URL", "OBROVIO_REPORTS_API_URL", "OPENALPR_API_URL" })
+                Environment.SetEnvironmentVariable(setting, address);
+            return (app, app.Services.GetRequiredService<Store>());
+        }
+
+        public static string Data(string name) => Path.Combine(Root, "tests/OBROVIO.Droid.Tests/Data", name);
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        static bool Listening(int port)
+        {
+            try
+            {
+                using var client = new TcpClient();
+                client.Connect(IPAddress.Loopback, port);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        static string FindRoot()
+        {
+            var dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "OBROVIO.Droid.sln"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        public void Dispose()
+        {
+            azurite.Kill(true);
+            azurite.WaitForExit();
+            Directory.Delete(data, true);
+        }
+    }
+
+    [CollectionDefinition("field")]
+    public class FieldCollection : ICollectionFixture<Field> { }
+}
