@@ -9,7 +9,7 @@ namespace OBROVIO.Droid.Helpers
     {
         public static RestClient GetClient()
         {
-            var url = new RestClient("https://fieldapi.example");
+            var url = new RestClient(System.Environment.GetEnvironmentVariable("OBROVIO_API_URL") ?? "https://fieldapi.example");
             return url;
         }
     }

@@ -53,6 +53,7 @@ public class User
     public string Id { get; set; }
     public string UserName { get; set; }
     public string Password { get; set; }
+    [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
     public List<string> Roles { get; set; } = new() { "AppUser" };
     public int CustomerId { get; set; }
     public string QRtoken { get; set; }
