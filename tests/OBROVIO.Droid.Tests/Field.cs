@@ -68,9 +68,9 @@ namespace OBROVIO.Droid.Tests
             }
         }
 
-        static string FindRoot()
+        static string FindRoot([System.Runtime.CompilerServices.CallerFilePath] string source = "")
         {
-            var dir = AppContext.BaseDirectory;
+            var dir = Path.GetDirectoryName(source);
             while (!File.Exists(Path.Combine(dir, "OBROVIO.Droid.sln"))) dir = Path.GetDirectoryName(dir);
             return dir;
         }
