@@ -401,7 +401,7 @@ namespace OBROVIO.Droid.Activities
                      {
 
 
-                         CloudStorageAccount storageAccount = new CloudStorageAccount(new StorageCredentials("STORAGE_ACCOUNT_NAME", "STORAGE_ACCOUNT_KEY"), true);
+                         CloudStorageAccount storageAccount = CloudStorageAccount.Parse(System.Environment.GetEnvironmentVariable("OBROVIO_STORAGE"));
                          // Create the blob client.
                          CloudBlobClient blobClient = storageAccount.CreateCloudBlobClient();
 
@@ -974,7 +974,7 @@ namespace OBROVIO.Droid.Activities
                 string imageBase64 = Convert.ToBase64String(imageArray);
                 string request = imageBase64;
 
-                var client = new RestClient("https://api.openalpr.com");
+                var client = new RestClient(System.Environment.GetEnvironmentVariable("OPENALPR_API_URL") ?? "https://api.openalpr.com");
                 // topn=10 allows up to ten plate candidates, which is why the several-matches
                 // branch exists. The country value comes from the user settings.
                 var restRequest = new RestRequest("v2/recognize_bytes?secret_key=OPENALPR_SECRET_KEY&recognize_vehicle=0&country=" + country + "&return_image=0&topn=10", Method.POST);

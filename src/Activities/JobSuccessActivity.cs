@@ -272,7 +272,7 @@ namespace OBROVIO.Droid.Activities
 
                 foreach (ImageItem item in imageItem)
                 {
-                    CloudStorageAccount _account = new CloudStorageAccount(new Microsoft.WindowsAzure.Storage.Auth.StorageCredentials("YOUR_STORAGE_ACCOUNT", "YOUR_STORAGE_ACCOUNT_KEY"), true);
+                    CloudStorageAccount _account = CloudStorageAccount.Parse(System.Environment.GetEnvironmentVariable("OBROVIO_STORAGE"));
                     var _serviceClient = _account.CreateCloudBlobClient();
 
                     //Sets SAS policy

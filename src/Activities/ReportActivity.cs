@@ -174,7 +174,7 @@ namespace OBROVIO.Droid.Activities
             try
             {
 
-                var client = new RestClient("https://reports-api.example");
+                var client = new RestClient(System.Environment.GetEnvironmentVariable("OBROVIO_REPORTS_API_URL") ?? "https://reports-api.example");
 
 
                 // The employee number from the scan is joined into the query string as it stands,

@@ -17,8 +17,7 @@ namespace OBROVIO.Droid.Helpers
         /// </summary>
         public static async Task<string> UploadToBlob(string filePath)
         {
-            var storageCredentials = new StorageCredentials("<storage-account-name>", "<storage-account-key>");
-            var cloudStorageAccount = new CloudStorageAccount(storageCredentials, useHttps: true);
+            var cloudStorageAccount = CloudStorageAccount.Parse(System.Environment.GetEnvironmentVariable("OBROVIO_STORAGE"));
             var client = cloudStorageAccount.CreateCloudBlobClient();
             // This policy is built but not used for the upload itself.
             var sasConstraints = new SharedAccessAccountPolicy

@@ -28,7 +28,7 @@ namespace OBROVIO.Droid.Helpers
             public string StatusCode { get; set; }
         }
 
-        private const string url = "https://jobsapi.example";
+        private static string url => System.Environment.GetEnvironmentVariable("OBROVIO_JOBS_API_URL") ?? "https://jobsapi.example";
         /// <summary>
         /// method is the path relative to the base address; only Get and Post are handled, any
         /// other value leaves response null and the read below throws.

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Diagnostics.Tracing;
 using Activity = Android.App.Activity;
 using ActivityListener = System.Diagnostics.ActivityListener;
 using System.IO;
@@ -37,6 +38,7 @@ namespace Handset
         readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         readonly Thread ui;
         readonly ActivityListener http;
+        readonly TaskWatch tasks = new TaskWatch();
         int working, requests;
         long lastActivity;
         readonly Dictionary<string, string> settings;
@@ -59,6 +61,7 @@ namespace Handset
                 ActivityStopped = _ => { Interlocked.Decrement(ref requests); Touch(); },
             };
             ActivitySource.AddActivityListener(http);
+            tasks.Touch = Touch;
             ui = new Thread(Loop) { IsBackground = true, Name = "main" };
             ui.Start();
         }
@@ -176,7 +179,7 @@ namespace Handset
 
         /// <summary>True when no UI work is queued, no request of the app is in flight and the pool is quiet.</summary>
         public bool Idle => Volatile.Read(ref working) == 0 && Volatile.Read(ref requests) <= 0
-            && ThreadPool.PendingWorkItemCount == 0
+            && tasks.Running <= 0 && ThreadPool.PendingWorkItemCount == 0
             && Stopwatch.GetElapsedTime(Interlocked.Read(ref lastActivity)).TotalMilliseconds > 150;
 
         public void WaitIdle(int timeoutMs = 30000)
@@ -195,6 +198,27 @@ namespace Handset
                 Thread.Sleep(20);
             }
             return false;
+        }
+
+        /// <summary>Counts the app's delegate tasks (Task.Run, ContinueWith) that are running.</summary>
+        sealed class TaskWatch : EventListener
+        {
+            public int Running;
+            public Action Touch;
+
+            protected override void OnEventSourceCreated(EventSource source)
+            {
+                if (source.Name == "System.Threading.Tasks.TplEventSource")
+                    EnableEvents(source, EventLevel.Informational, (EventKeywords)0x42);
+            }
+
+            protected override void OnEventWritten(EventWrittenEventArgs e)
+            {
+                if (e.EventName == "TaskStarted") Interlocked.Increment(ref Running);
+                else if (e.EventName == "TaskCompleted") Interlocked.Decrement(ref Running);
+                else return;
+                Touch?.Invoke();
+            }
         }
 
         sealed class UiContext : SynchronizationContext
@@ -293,6 +317,7 @@ namespace Handset
             if (Current == this) Current = null;
             queue.CompleteAdding();
             http.Dispose();
+            tasks.Dispose();
         }
     }
 }

@@ -47,6 +47,33 @@ namespace Java.Lang
         public override string ToString() => value;
     }
 
+    /// <summary>A boxed int as an adapter hands it back; Convert works on it, as on Xamarin.</summary>
+    public sealed class Integer : Object, IConvertible
+    {
+        readonly int value;
+        public Integer(int value) { this.value = value; }
+        public int IntValue() => value;
+        public override string ToString() => value.ToString();
+        IConvertible V => value;
+        public TypeCode GetTypeCode() => TypeCode.Object;
+        public bool ToBoolean(IFormatProvider p) => V.ToBoolean(p);
+        public byte ToByte(IFormatProvider p) => V.ToByte(p);
+        public char ToChar(IFormatProvider p) => V.ToChar(p);
+        public DateTime ToDateTime(IFormatProvider p) => V.ToDateTime(p);
+        public decimal ToDecimal(IFormatProvider p) => V.ToDecimal(p);
+        public double ToDouble(IFormatProvider p) => V.ToDouble(p);
+        public short ToInt16(IFormatProvider p) => V.ToInt16(p);
+        public int ToInt32(IFormatProvider p) => value;
+        public long ToInt64(IFormatProvider p) => V.ToInt64(p);
+        public sbyte ToSByte(IFormatProvider p) => V.ToSByte(p);
+        public float ToSingle(IFormatProvider p) => V.ToSingle(p);
+        public string ToString(IFormatProvider p) => value.ToString(p);
+        public object ToType(Type t, IFormatProvider p) => V.ToType(t, p);
+        public ushort ToUInt16(IFormatProvider p) => V.ToUInt16(p);
+        public uint ToUInt32(IFormatProvider p) => V.ToUInt32(p);
+        public ulong ToUInt64(IFormatProvider p) => V.ToUInt64(p);
+    }
+
     public class Exception : System.Exception
     {
         public Exception() { }

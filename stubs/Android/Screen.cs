@@ -102,7 +102,7 @@ namespace Handset
                 case ImageView i: return i.Bitmap != null ? $" bitmap {i.Bitmap.Width}x{i.Bitmap.Height}" : i.DrawableName != null ? $" @{i.DrawableName}" : "";
                 case Spinner s:
                     var entries = Enumerable.Range(0, s.Count).Select(n => RowText(s.Row(n)));
-                    return $" [{string.Join(", ", entries)}] chosen {s.SelectedItemPosition}" + (s.SelectedItemPosition >= 0 ? $" \"{RowText(s.Row(s.SelectedItemPosition))}\"" : "");
+                    return $" [{string.Join(", ", entries)}] chosen {s.SelectedItemPosition}" + (s.SelectedItemPosition >= 0 ? $" {RowText(s.Row(s.SelectedItemPosition))}" : "");
                 case SeekBar b: return $" {b.Progress}/{b.Max}";
                 case ProgressBar p: return p.Indeterminate ? " (spinning)" : $" {p.Progress}/{p.Max}";
             }
@@ -152,7 +152,8 @@ namespace Handset
                         {
                             var alert = TopDialog as AlertDialog ?? throw new CommandException("no dialog is open");
                             if (alert.ItemTexts != null && int.TryParse(Rest(1), out var item)) alert.PressItem(item);
-                            else alert.Press(Rest(1));
+                            else if (alert.ButtonTexts.Contains(Rest(1), StringComparer.OrdinalIgnoreCase)) alert.Press(Rest(1));
+                            else throw new CommandException($"no button {Rest(1)}");
                         });
                         break;
                     case "back": Back(); break;
@@ -161,7 +162,11 @@ namespace Handset
                         if (!File.Exists(image)) throw new CommandException($"no file {image}");
                         lock (Camera) Camera.Enqueue(image);
                         break;
-                    case "tag": if (!HoldTag(Path.GetFullPath(Rest(1)))) note = "nothing reads the tag"; break;
+                    case "tag":
+                        var dump = Path.GetFullPath(Rest(1));
+                        if (!File.Exists(dump)) throw new CommandException($"no file {dump}");
+                        if (!HoldTag(dump)) note = "nothing reads the tag";
+                        break;
                     case "network": Network = parts[1] is "wifi" or "cellular" or "off" ? parts[1] : throw new CommandException("network wifi|cellular|off"); break;
                     case "nfc": Nfc = parts[1] is "on" or "off" or "none" ? parts[1] : throw new CommandException("nfc on|off|none"); break;
                     case "start":

@@ -71,7 +71,9 @@ namespace Android.Views
         public Java.Lang.Object Tag { get; set; }
         public float Alpha { get; set; } = 1;
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
-        public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
+        readonly ViewTreeObserver observer = new ViewTreeObserver();
+        // As on Android, every view of a hierarchy shares its root's observer.
+        public ViewTreeObserver ViewTreeObserver => Parent?.ViewTreeObserver ?? observer;
         public int Width { get; private set; }
         public int Height { get; private set; }
         public int MeasuredWidth => Width;

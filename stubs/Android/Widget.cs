@@ -324,7 +324,8 @@ namespace Android.Widget
         public override int Count => items.Count;
         public override long GetItemId(int position) => position;
         public object ItemAt(int position) => items[position];
-        public override Java.Lang.Object GetItem(int position) => new Java.Lang.String(items[position]?.ToString());
+        public override Java.Lang.Object GetItem(int position) =>
+            items[position] is int n ? new Java.Lang.Integer(n) : new Java.Lang.String(items[position]?.ToString());
 
         public void SetDropDownViewResource(int resource) => dropDownResource = resource;
 
