@@ -335,9 +335,9 @@ namespace OBROVIO.Droid.Activities
                             var s = _damageList[args.Position];
 
                             // The local photo file is removed before the list entry, so the path
-                            // is still at hand; the question's ImageUrl is left pointing at the
-                            // deleted file.
+                            // is still at hand; the question no longer has an image.
                             System.IO.File.Delete(s.ConvertedImage);
+                            _tempList.Where(x => x.Id == Id).Select(x => { x.ImageUrl = null; return x; }).ToList();
 
                             _damageList.Remove(s);
 

@@ -138,8 +138,16 @@ namespace Handset
                 switch (parts[0])
                 {
                     case "screen": break;
-                    case "type": Run(() => Find<EditText>(parts[1]).Text = Rest(2)); break;
-                    case "click": Run(() => { if (!Find(parts[1]).PerformClick()) note = $"{parts[1]} does nothing"; }); break;
+                    case "type": Run(() => { var e = Find<EditText>(parts[1]); if (e.Enabled) e.Text = Rest(2); else note = $"{parts[1]} is disabled"; }); break;
+                    case "click":
+                        // As Android dispatches a tap: an enabled view that does not take it passes it to its parent.
+                        Run(() =>
+                        {
+                            var v = Find(parts[1]);
+                            while (v != null && v.Enabled && !(v.Clickable && v.PerformClick())) v = v.Parent;
+                            if (v == null || !v.Enabled) note = $"{parts[1]} does nothing";
+                        });
+                        break;
                     case "item": Run(() => Find<AdapterView>(parts[1]).ClickItem(int.Parse(parts[2]))); break;
                     case "select": Run(() => Find<Spinner>(parts[1]).SetSelection(int.Parse(parts[2]))); break;
                     case "check": Run(() => Find<CompoundButton>(parts[1]).PerformClick()); break;
