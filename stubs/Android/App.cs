@@ -12,7 +12,7 @@ using Handset;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0 }
 
     public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
 
@@ -25,7 +25,6 @@ namespace Android.App
         public string Theme { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; } = ScreenOrientation.Unspecified;
         public ConfigChanges ConfigurationChanges { get; set; }
-        public string Icon { get; set; }
     }
 
     public class Application : ContextWrapper
@@ -39,8 +38,6 @@ namespace Android.App
         View content;
         internal Activity ResultTo;
         internal int RequestCode;
-        internal Result ResultCode = Result.Canceled;
-        internal Intent ResultData;
 
         public Intent Intent { get; set; }
         public string Title { get; set; }
@@ -108,12 +105,6 @@ namespace Android.App
 
         public void FinishAffinity() => phone.FinishAll();
 
-        public void SetResult(Result resultCode, Intent data = null)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
-        }
-
         public void StartActivityForResult(Intent intent, int requestCode) => phone.StartActivity(this, intent, requestCode);
 
         public void StartActivityForResult(Type type, int requestCode) => StartActivityForResult(new Intent(this, type), requestCode);
@@ -135,11 +126,7 @@ namespace Android.App
         public Window Window { get; } = new Window();
         public View ContentView => content;
 
-        public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
-
         public void SetCancelable(bool flag) => Cancelable = flag;
-        public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetTitle(string title) => Title = title;
 
         public void SetContentView(View view)
@@ -166,16 +153,11 @@ namespace Android.App
             if (!IsShowing) return;
             IsShowing = false;
             lock (phone.Dialogs) phone.Dialogs.Remove(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide() => Dismiss();
 
-        public void Cancel()
-        {
-            CancelEvent?.Invoke(this, EventArgs.Empty);
-            Dismiss();
-        }
+        public void Cancel() => Dismiss();
     }
 
     public class DialogClickEventArgs : EventArgs
@@ -194,8 +176,6 @@ namespace Android.App
 
         public string Message { get; internal set; }
         public View View { get; internal set; }
-        internal string[] Items;
-        internal EventHandler<DialogClickEventArgs> ItemsHandler;
 
         public void SetMessage(string message) => Message = message;
         public void SetView(View view) => View = view;
@@ -216,14 +196,6 @@ namespace Android.App
             Dismiss();
         }
 
-        public void PressItem(int which)
-        {
-            ItemsHandler?.Invoke(this, new DialogClickEventArgs(which));
-            Dismiss();
-        }
-
-        public IReadOnlyList<string> ItemTexts => Items;
-
         public class Builder
         {
             protected readonly Context context;
@@ -231,8 +203,6 @@ namespace Android.App
             protected View view;
             protected int viewId;
             protected bool cancelable = true;
-            protected string[] items;
-            protected EventHandler<DialogClickEventArgs> itemsHandler;
             protected readonly List<(string, int, EventHandler<DialogClickEventArgs>)> buttons = new List<(string, int, EventHandler<DialogClickEventArgs>)>();
 
             public Builder(Context context) { this.context = context; }
@@ -242,11 +212,9 @@ namespace Android.App
             public Builder SetView(View view) { this.view = view; return this; }
             public Builder SetView(int layoutResId) { viewId = layoutResId; return this; }
             public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
-            public Builder SetIcon(int iconId) => this;
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((text, -1, handler)); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((text, -2, handler)); return this; }
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((text, -3, handler)); return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { this.items = items; itemsHandler = handler; return this; }
 
             protected virtual AlertDialog NewDialog() => new AlertDialog(context);
 
@@ -258,8 +226,6 @@ namespace Android.App
                 dialog.View = view ?? (viewId != 0 ? LayoutInflater.From(context).Inflate(viewId, null) : null);
                 if (dialog.View != null) foreach (var v in dialog.View.Descendants()) v.SetSize(720, 1280);
                 dialog.SetCancelable(cancelable);
-                dialog.Items = items;
-                dialog.ItemsHandler = itemsHandler;
                 foreach (var (text, which, handler) in buttons) dialog.SetButton(which, text, handler);
                 return dialog;
             }

@@ -90,17 +90,10 @@ namespace Android.Content
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
         public Intent PutExtra(string name, Java.Lang.Object value) { extras[name] = value; return this; }
 
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
-        public bool GetBooleanExtra(string name, bool defaultValue) => extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
-        public int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-        public T GetParcelableExtra<T>(string name) where T : class => extras.TryGetValue(name, out var v) ? v as T : null;
         public Java.Lang.Object GetParcelableExtra(string name) => extras.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
-
-        public Bundle Extras => new Bundle(extras);
 
         public override string ToString() => $"Intent {{ act={Action} cmp={Component?.Name} }}";
     }
@@ -224,9 +217,9 @@ namespace Android.Content.PM
     public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
 
     [Flags]
-    public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400, KeyboardHidden = 0x20 }
+    public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
 
-    public enum Permission { Granted = 0, Denied = -1 }
+    public enum Permission { Granted = 0 }
 
     [Flags]
     public enum PackageInfoFlags { }
@@ -234,7 +227,6 @@ namespace Android.Content.PM
     public class PackageInfo : Java.Lang.Object
     {
         public string VersionName { get; set; }
-        public int VersionCode { get; set; }
         public string PackageName { get; set; }
     }
 
@@ -254,7 +246,6 @@ namespace Android.Content.PM
             {
                 PackageName = (string)manifest.Attribute("package"),
                 VersionName = (string)manifest.Attribute(AndroidNs + "versionName"),
-                VersionCode = (int?)manifest.Attribute(AndroidNs + "versionCode") ?? 0,
             };
         }
     }
@@ -279,17 +270,7 @@ namespace Android.Content.Res
 
 namespace Android.OS
 {
-    public class Bundle : Java.Lang.Object
-    {
-        readonly Dictionary<string, object> values;
-
-        public Bundle() { values = new Dictionary<string, object>(); }
-        internal Bundle(Dictionary<string, object> values) { this.values = new Dictionary<string, object>(values); }
-
-        public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
-        public void PutString(string key, string value) => values[key] = value;
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-    }
+    public class Bundle : Java.Lang.Object { }
 
     /// <summary>External storage is PHONE_DIR/sdcard.</summary>
     public static class Environment
@@ -304,16 +285,6 @@ namespace Android.OS
         {
             Directory.CreateDirectory(path);
             return new Java.IO.File(path);
-        }
-    }
-
-    public enum BuildVersionCodes { M = 23, Lollipop = 21, Kitkat = 19 }
-
-    public static class Build
-    {
-        public static class VERSION
-        {
-            public static BuildVersionCodes SdkInt => BuildVersionCodes.M;
         }
     }
 }

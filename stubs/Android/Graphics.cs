@@ -17,11 +17,8 @@ namespace Android.Graphics
         public byte A { get; }
 
         public static Color Red => new Color(255, 0, 0);
-        public static Color White => new Color(255, 255, 255);
-        public static Color Black => new Color(0, 0, 0);
         public static Color Gray => new Color(136, 136, 136);
         public static Color DarkGray => new Color(68, 68, 68);
-        public static Color Transparent => new Color(0, 0, 0, 0);
 
         public static Color ParseColor(string colorString)
         {
@@ -32,7 +29,7 @@ namespace Android.Graphics
         internal SKColor Sk => new SKColor(R, G, B, A);
     }
 
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2 }
+    public enum TypefaceStyle { Normal = 0, Bold = 1 }
 
     public class Typeface : Java.Lang.Object { }
 
@@ -43,7 +40,6 @@ namespace Android.Graphics
         internal SKBitmap Sk { get; private set; }
         public int Width => Sk.Width;
         public int Height => Sk.Height;
-        public bool IsRecycled => Sk == null;
 
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) =>
             new Bitmap(src.Sk.Resize(new SKImageInfo(dstWidth, dstHeight), filter ? SKFilterQuality.Medium : SKFilterQuality.None));
@@ -63,10 +59,6 @@ namespace Android.Graphics
             return new Bitmap(result);
         }
 
-        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(new SKBitmap(width, height));
-
-        public Bitmap Copy(Config config, bool isMutable) => new Bitmap(Sk.Copy());
-
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             using var data = Sk.Encode(format == CompressFormat.Png ? SKEncodedImageFormat.Png : SKEncodedImageFormat.Jpeg, quality);
@@ -80,9 +72,7 @@ namespace Android.Graphics
             Sk = null;
         }
 
-        public enum CompressFormat { Jpeg = 0, Png = 1, Webp = 2 }
-
-        public enum Config { Argb8888 = 5, Rgb565 = 3 }
+        public enum CompressFormat { Jpeg = 0, Png = 1 }
     }
 
     public static class BitmapFactory
@@ -131,8 +121,6 @@ namespace Android.Graphics
 
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts = null) =>
             Decode(() => SKCodec.Create(new MemoryStream(data, offset, length)), opts);
-
-        public static Bitmap DecodeStream(Stream stream) => Decode(() => SKCodec.Create(stream), null);
     }
 
     public class Matrix : Java.Lang.Object
@@ -140,16 +128,11 @@ namespace Android.Graphics
         internal SKMatrix Sk = SKMatrix.Identity;
 
         public bool PreRotate(float degrees) { Sk = Sk.PreConcat(SKMatrix.CreateRotationDegrees(degrees)); return true; }
-        public bool PostRotate(float degrees) { Sk = Sk.PostConcat(SKMatrix.CreateRotationDegrees(degrees)); return true; }
-        public bool PostScale(float sx, float sy) { Sk = Sk.PostConcat(SKMatrix.CreateScale(sx, sy)); return true; }
     }
 
     public class Paint : Java.Lang.Object
     {
         internal readonly SKPaint Sk = new SKPaint { IsAntialias = true };
-
-        public Paint() { }
-        public Paint(PaintFlags flags) { }
 
         public Color Color
         {
@@ -159,15 +142,11 @@ namespace Android.Graphics
 
         public float StrokeWidth { get => Sk.StrokeWidth; set => Sk.StrokeWidth = value; }
         public float TextSize { get => Sk.TextSize; set => Sk.TextSize = value; }
-        public bool AntiAlias { get => Sk.IsAntialias; set => Sk.IsAntialias = value; }
 
-        public void SetStyle(Style style) => Sk.Style = style == Style.Stroke ? SKPaintStyle.Stroke : style == Style.Fill ? SKPaintStyle.Fill : SKPaintStyle.StrokeAndFill;
+        public void SetStyle(Style style) => Sk.Style = style == Style.Stroke ? SKPaintStyle.Stroke : SKPaintStyle.Fill;
 
-        public enum Style { Fill = 0, Stroke = 1, FillAndStroke = 2 }
+        public enum Style { Fill = 0, Stroke = 1 }
     }
-
-    [Flags]
-    public enum PaintFlags { AntiAlias = 1 }
 
     public class Canvas : Java.Lang.Object
     {
@@ -177,7 +156,6 @@ namespace Android.Graphics
 
         public void DrawCircle(float cx, float cy, float radius, Paint paint) { sk.DrawCircle(cx, cy, radius, paint.Sk); sk.Flush(); }
         public void DrawText(string text, float x, float y, Paint paint) { sk.DrawText(text, x, y, paint.Sk); sk.Flush(); }
-        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { sk.DrawBitmap(bitmap.Sk, left, top, paint?.Sk); sk.Flush(); }
     }
 }
 
@@ -197,15 +175,13 @@ namespace Android.Media
             using var codec = SKCodec.Create(file);
             return codec == null ? null : ((int)codec.EncodedOrigin).ToString();
         }
-
-        public int GetAttributeInt(string tag, int defaultValue) => int.TryParse(GetAttribute(tag), out var v) ? v : defaultValue;
     }
 }
 
 namespace Android.Text
 {
     [Flags]
-    public enum InputTypes { ClassText = 1, ClassNumber = 2, TextFlagCapCharacters = 4096, TextFlagMultiLine = 131072 }
+    public enum InputTypes { ClassText = 1, TextFlagCapCharacters = 4096, TextFlagMultiLine = 131072 }
 
     public class TextChangedEventArgs : EventArgs
     {
@@ -216,5 +192,5 @@ namespace Android.Text
 
 namespace Android.Util
 {
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
+    public enum ComplexUnitType { Dip = 1, Sp = 2 }
 }

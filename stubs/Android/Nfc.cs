@@ -42,11 +42,6 @@ namespace Android.Nfc
 
         public void EnableForegroundDispatch(Activity activity, PendingIntent intent, IntentFilter[] filters, string[][] techLists) =>
             Phone.Current.NfcDispatch = (activity, intent);
-
-        public void DisableForegroundDispatch(Activity activity)
-        {
-            if (Phone.Current.NfcDispatch.Activity == activity) Phone.Current.NfcDispatch = default;
-        }
     }
 
     /// <summary>A tag held to the phone: the bytes of its dump file.</summary>
@@ -72,7 +67,6 @@ namespace Android.Nfc.Tech
 
         public bool IsConnected { get; private set; }
         public int SectorCount => 16;
-        public int BlockCount => 64;
 
         public void Connect() => IsConnected = true;
         public void Close() => IsConnected = false;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.Tracing;
 using Activity = Android.App.Activity;
-using ActivityListener = System.Diagnostics.ActivityListener;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -226,8 +225,6 @@ namespace Handset
             readonly Phone phone;
             public UiContext(Phone phone) { this.phone = phone; }
             public override void Post(SendOrPostCallback d, object state) => phone.Post(() => d(state));
-            public override void Send(SendOrPostCallback d, object state) => phone.Run(() => d(state));
-            public override SynchronizationContext CreateCopy() => this;
         }
 
         // ---- activities ----
@@ -267,7 +264,7 @@ namespace Handset
                 var wasTop = Top == activity || Stack.Last() == activity;
                 Destroy(activity);
                 if (activity.ResultTo != null && Stack.Contains(activity.ResultTo))
-                    activity.ResultTo.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
+                    activity.ResultTo.DeliverResult(activity.RequestCode, Result.Canceled, null);
                 if (Stack.Count == 0) Closed = true;
                 else if (wasTop) Top?.DoResume();
             });

@@ -52,7 +52,6 @@ namespace Java.Lang
     {
         readonly int value;
         public Integer(int value) { this.value = value; }
-        public int IntValue() => value;
         public override string ToString() => value.ToString();
         IConvertible V => value;
         public TypeCode GetTypeCode() => TypeCode.Object;
@@ -92,21 +91,6 @@ namespace Java.IO
 
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public string Name => System.IO.Path.GetFileName(Path);
-
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
-        public bool Mkdirs()
-        {
-            if (Exists()) return false;
-            System.IO.Directory.CreateDirectory(Path);
-            return true;
-        }
-        public bool Delete()
-        {
-            if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; }
-            if (System.IO.Directory.Exists(Path)) { System.IO.Directory.Delete(Path); return true; }
-            return false;
-        }
         public override string ToString() => Path;
     }
 }

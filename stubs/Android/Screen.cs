@@ -43,8 +43,6 @@ namespace Handset
                 {
                     if (!string.IsNullOrEmpty(alert.Message)) sb.AppendLine("   " + alert.Message);
                     if (alert.View != null) Print(sb, alert.View, "");
-                    if (alert.ItemTexts != null)
-                        for (int i = 0; i < alert.ItemTexts.Count; i++) sb.AppendLine($"   item {i}: {alert.ItemTexts[i]}");
                     if (alert.Buttons.Count > 0) sb.AppendLine("   buttons: " + string.Join(" ", alert.ButtonTexts.Select(b => $"[{b}]")));
                 }
                 if (dialog.ContentView != null) Print(sb, dialog.ContentView, "");
@@ -110,20 +108,27 @@ namespace Handset
             return describe != null && describe.DeclaringType != typeof(View) ? " " + describe.Invoke(view, null) : "";
         }
 
-        View Find(string name)
+        View Find(string name, bool touch = true)
         {
-            if (name.StartsWith("#") && int.TryParse(name.Substring(1), out var n))
-                return n >= 1 && n <= numbered.Count ? numbered[n - 1] : throw new CommandException($"no view {name} on the screen");
-            var id = Res.Id(name);
-            if (id == 0) throw new CommandException($"no id {name}");
             var dialog = TopDialog;
-            var roots = new[] { (dialog as AlertDialog)?.View, dialog?.ContentView, Top?.ContentView };
-            return roots.Where(r => r != null).Select(r => r.FindViewById<View>(id)).FirstOrDefault(v => v != null)
-                ?? throw new CommandException($"{name} is not on the screen");
+            var roots = dialog != null ? new[] { (dialog as AlertDialog)?.View, dialog.ContentView } : new[] { Top?.ContentView };
+            View view;
+            if (name.StartsWith("#") && int.TryParse(name.Substring(1), out var n))
+                view = n >= 1 && n <= numbered.Count ? numbered[n - 1] : throw new CommandException($"no view {name} on the screen");
+            else
+            {
+                var id = Res.Id(name);
+                if (id == 0) throw new CommandException($"no id {name}");
+                view = roots.Concat(new[] { Top?.ContentView }).Where(r => r != null).Select(r => r.FindViewById<View>(id)).FirstOrDefault(v => v != null)
+                    ?? throw new CommandException($"{name} is not on the screen");
+            }
+            // A dialog is modal: what lies under it can't be reached.
+            if (touch && !roots.Any(r => r != null && r.Descendants().Contains(view))) throw new CommandException($"{name} is under the dialog");
+            return view;
         }
 
-        T Find<T>(string name) where T : View =>
-            Find(name) as T ?? throw new CommandException($"{name} is not a {typeof(T).Name}");
+        T Find<T>(string name, bool touch = true) where T : View =>
+            Find(name, touch) as T ?? throw new CommandException($"{name} is not a {typeof(T).Name}");
 
         /// <summary>Carries out one command and answers with what to print (the screen, after the app is idle).</summary>
         public string Command(string line)
@@ -159,8 +164,7 @@ namespace Handset
                         Run(() =>
                         {
                             var alert = TopDialog as AlertDialog ?? throw new CommandException("no dialog is open");
-                            if (alert.ItemTexts != null && int.TryParse(Rest(1), out var item)) alert.PressItem(item);
-                            else if (alert.ButtonTexts.Contains(Rest(1), StringComparer.OrdinalIgnoreCase)) alert.Press(Rest(1));
+                            if (alert.ButtonTexts.Contains(Rest(1), StringComparer.OrdinalIgnoreCase)) alert.Press(Rest(1));
                             else throw new CommandException($"no button {Rest(1)}");
                         });
                         break;
@@ -185,7 +189,7 @@ namespace Handset
                     case "save":
                         Run(() =>
                         {
-                            var bitmap = Find<ImageView>(parts[1]).Bitmap ?? throw new CommandException($"{parts[1]} shows no bitmap");
+                            var bitmap = Find<ImageView>(parts[1], false).Bitmap ?? throw new CommandException($"{parts[1]} shows no bitmap");
                             using var file = File.Create(Rest(2));
                             bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, file);
                         });

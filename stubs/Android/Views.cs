@@ -12,16 +12,14 @@ namespace Android.Views
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
     [Flags]
-    public enum GravityFlags { NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizontal = 1, Center = 17, Start = 8388611, End = 8388613 }
+    public enum GravityFlags { Center = 17 }
 
     public enum WindowFeatures { NoTitle = 1 }
 
     [Flags]
     public enum WindowManagerFlags { KeepScreenOn = 0x80, Fullscreen = 0x400 }
 
-    public enum SoftInput { StateAlwaysHidden = 3, AdjustResize = 16 }
-
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
+    public enum MotionEventActions { Down = 0, Up = 1 }
 
     public class InflateException : Exception
     {
@@ -33,21 +31,16 @@ namespace Android.Views
         public WindowManagerFlags Flags { get; private set; }
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Flags = (Flags & ~mask) | (flags & mask);
         public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
-        public void ClearFlags(WindowManagerFlags flags) => Flags &= ~flags;
-        public void SetSoftInputMode(SoftInput mode) { }
     }
 
     public class MotionEvent : Java.Lang.Object
     {
         public MotionEvent(MotionEventActions action, float x, float y) { Action = action; X = x; Y = y; }
         public MotionEventActions Action { get; }
-        public MotionEventActions ActionMasked => Action;
         public float X { get; }
         public float Y { get; }
         public float GetX() => X;
         public float GetY() => Y;
-        public float RawX => X;
-        public float RawY => Y;
     }
 
     public class ViewTreeObserver : Java.Lang.Object
@@ -66,38 +59,23 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Clickable { get; set; } = true;
-        public bool Focusable { get; set; } = true;
-        public bool FocusableInTouchMode { get; set; } = true;
-        public Java.Lang.Object Tag { get; set; }
-        public float Alpha { get; set; } = 1;
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         readonly ViewTreeObserver observer = new ViewTreeObserver();
         // As on Android, every view of a hierarchy shares its root's observer.
         public ViewTreeObserver ViewTreeObserver => Parent?.ViewTreeObserver ?? observer;
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public int MeasuredWidth => Width;
-        public int MeasuredHeight => Height;
         public Java.Lang.Object WindowToken => this;
-        public string BackgroundName { get; private set; }
 
         internal void SetSize(int width, int height) { Width = width; Height = height; }
 
         public event EventHandler Click;
-        public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
 
         public virtual bool PerformClick()
         {
             if (!Enabled || Click == null) return false;
             Click(this, EventArgs.Empty);
-            return true;
-        }
-
-        public bool PerformLongClick()
-        {
-            if (!Enabled || LongClick == null) return false;
-            LongClick(this, new LongClickEventArgs(true));
             return true;
         }
 
@@ -118,14 +96,10 @@ namespace Android.Views
             return false;
         }
 
-        public void SetBackgroundResource(int resid) => BackgroundName = Handset.Phone.Current?.Res.Name("Drawable", resid);
+        public void SetBackgroundResource(int resid) { }
         public void SetBackgroundColor(Color color) { }
         public void SetPadding(int left, int top, int right, int bottom) { }
-        public void SetMinimumHeight(int minHeight) { }
-        public void SetMinimumWidth(int minWidth) { }
         public bool RequestFocus() => true;
-        public void ClearFocus() { }
-        public void Invalidate() { }
 
         public T FindViewById<T>(int id) where T : View => (T)Descendants().FirstOrDefault(v => v.Id == id);
 
@@ -138,12 +112,6 @@ namespace Android.Views
             if (this is ViewGroup group)
                 foreach (var child in group.Children.ToList())
                     foreach (var v in child.Descendants()) yield return v;
-        }
-
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
         }
 
         public class TouchEventArgs : EventArgs
@@ -161,8 +129,6 @@ namespace Android.Views
         public ViewGroup(Context context) : base(context) { }
 
         public IReadOnlyList<View> Children => children;
-        public int ChildCount => children.Count;
-        public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
         public virtual void AddView(View child)
         {
@@ -177,43 +143,21 @@ namespace Android.Views
             AddView(child);
         }
 
-        public void AddView(View child, int index)
-        {
-            AddView(child);
-            children.Remove(child);
-            children.Insert(index < 0 ? children.Count : Math.Min(index, children.Count), child);
-        }
-
-        public void RemoveView(View child)
+        void RemoveView(View child)
         {
             if (children.Remove(child)) child.Parent = null;
-        }
-
-        public void RemoveAllViews()
-        {
-            foreach (var c in children) c.Parent = null;
-            children.Clear();
         }
 
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1, FillParent = -1, WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public int Width { get; set; }
-            public int Height { get; set; }
+            public LayoutParams(int width, int height) { }
         }
 
         public class MarginLayoutParams : LayoutParams
         {
             public MarginLayoutParams(int width, int height) : base(width, height) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom;
-            }
+            public void SetMargins(int left, int top, int right, int bottom) { }
         }
     }
 
@@ -242,15 +186,14 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1 }
 
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
+    public enum ShowFlags { Forced = 2 }
 
     /// <summary>The phone has no soft keyboard: these calls do nothing.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
         public bool HideSoftInputFromWindow(Java.Lang.Object windowToken, HideSoftInputFlags flags) => false;
-        public bool ShowSoftInput(View view, ShowFlags flags) => false;
         public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
     }
 }

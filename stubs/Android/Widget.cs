@@ -49,27 +49,19 @@ namespace Android.Widget
         public GravityFlags Gravity { get; set; }
         public InputTypes InputType { get; set; }
         public float TextSize { get; set; }
-        public Color CurrentTextColor { get; private set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
-        public void SetText(string value, BufferType type) => Text = value;
-        public void SetTextColor(Color color) => CurrentTextColor = color;
+        public void SetTextColor(Color color) { }
         public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
         public void SetTypeface(Typeface tf, TypefaceStyle style) { }
         public void SetRawInputType(InputTypes type) => InputType = type;
         public void SetAllCaps(bool allCaps) { }
-        public void SetSingleLine(bool singleLine) { }
-        public void SetLines(int lines) { }
-        public void SetMaxLines(int lines) { }
-
-        public enum BufferType { Normal = 0, Editable = 2 }
     }
 
     public class EditText : TextView
     {
         public EditText(Context context) : base(context) { }
-        public void SetSelection(int index) { }
     }
 
     public class Button : TextView
@@ -151,7 +143,7 @@ namespace Android.Widget
         public void SetScaleType(ScaleType scaleType) { }
         public void SetAdjustViewBounds(bool adjustViewBounds) { }
 
-        public enum ScaleType { FitCenter, CenterCrop, FitXy, Center, FitXY = FitXy }
+        public enum ScaleType { FitCenter, Center, FitXy }
     }
 
     public class ImageButton : ImageView
@@ -186,20 +178,16 @@ namespace Android.Widget
         }
 
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-        public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
-        public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
 
         /// <summary>The user drags the thumb to value.</summary>
         public void Seek(int value)
         {
-            StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs(this));
             value = Math.Max(0, Math.Min(Max, value));
             if (value != progress)
             {
                 progress = value;
                 ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, value, true));
             }
-            StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs(this));
         }
 
         public class ProgressChangedEventArgs : EventArgs
@@ -208,18 +196,6 @@ namespace Android.Widget
             public SeekBar SeekBar { get; }
             public int Progress { get; }
             public bool FromUser { get; }
-        }
-
-        public class StartTrackingTouchEventArgs : EventArgs
-        {
-            public StartTrackingTouchEventArgs(SeekBar seekBar) { SeekBar = seekBar; }
-            public SeekBar SeekBar { get; }
-        }
-
-        public class StopTrackingTouchEventArgs : EventArgs
-        {
-            public StopTrackingTouchEventArgs(SeekBar seekBar) { SeekBar = seekBar; }
-            public SeekBar SeekBar { get; }
         }
     }
 
@@ -246,11 +222,10 @@ namespace Android.Widget
         {
             public LayoutParams(int width, int height) : base(width, height) { }
             public void AddRule(LayoutRules verb) { }
-            public void AddRule(LayoutRules verb, int subject) { }
         }
     }
 
-    public enum LayoutRules { AlignParentRight = 11, CenterInParent = 13, AlignParentBottom = 12, AlignParentTop = 10, CenterHorizontal = 14, Below = 3 }
+    public enum LayoutRules { AlignParentRight = 11 }
 
     public class TableLayout : LinearLayout
     {
@@ -295,7 +270,6 @@ namespace Android.Widget
         public virtual Java.Lang.Object GetItem(int position) => null;
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
-        public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
 
         public event EventHandler Changed;
 
@@ -311,7 +285,6 @@ namespace Android.Widget
     {
         readonly Context context;
         readonly int resource;
-        int dropDownResource;
         protected readonly IList items;
 
         public ArrayAdapter(Context context, int resource, IList items)
@@ -323,16 +296,12 @@ namespace Android.Widget
 
         public override int Count => items.Count;
         public override long GetItemId(int position) => position;
-        public object ItemAt(int position) => items[position];
         public override Java.Lang.Object GetItem(int position) =>
             items[position] is int n ? new Java.Lang.Integer(n) : new Java.Lang.String(items[position]?.ToString());
 
-        public void SetDropDownViewResource(int resource) => dropDownResource = resource;
+        public void SetDropDownViewResource(int resource) { }
 
         public override View GetView(int position, View convertView, ViewGroup parent) => Row(resource, position, convertView);
-
-        public override View GetDropDownView(int position, View convertView, ViewGroup parent) =>
-            Row(dropDownResource != 0 ? dropDownResource : resource, position, convertView);
 
         View Row(int layout, int position, View convertView)
         {
@@ -390,7 +359,6 @@ namespace Android.Widget
         }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
-        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
         /// <summary>The user taps row position.</summary>
         public void ClickItem(int position)
@@ -398,21 +366,10 @@ namespace Android.Widget
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, Row(position), position, adapter.GetItemId(position)));
         }
 
-        protected void RaiseItemSelected(int position) =>
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, Row(position), position, adapter.GetItemId(position)));
 
         public class ItemClickEventArgs : EventArgs
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
-        }
-
-        public class ItemSelectedEventArgs : EventArgs
-        {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
             public AdapterView Parent { get; }
             public View View { get; }
             public int Position { get; }
@@ -439,7 +396,6 @@ namespace Android.Widget
     public class GridView : AdapterView<IListAdapter>
     {
         public GridView(Context context) : base(context) { }
-        public int NumColumns { get; set; }
     }
 
     public class Spinner : AdapterView<ISpinnerAdapter>
@@ -450,20 +406,12 @@ namespace Android.Widget
 
         public Java.Lang.Object SelectedItem => SelectedItemPosition < 0 ? null : (RawAdapter as BaseAdapter)?.GetItem(SelectedItemPosition);
 
-        /// <summary>Android selects the first entry when an adapter is set and reports it after layout.</summary>
-        protected override void AdapterSet()
-        {
-            SelectedItemPosition = Count > 0 ? 0 : -1;
-            if (Count > 0) Phone.Current.Post(() => { if (SelectedItemPosition == 0) RaiseItemSelected(0); });
-        }
+        /// <summary>Android selects the first entry when an adapter is set.</summary>
+        protected override void AdapterSet() => SelectedItemPosition = Count > 0 ? 0 : -1;
 
         public void SetSelection(int position)
         {
-            if (position == SelectedItemPosition || position < 0 || position >= Count) return;
-            SelectedItemPosition = position;
-            RaiseItemSelected(position);
+            if (position >= 0 && position < Count) SelectedItemPosition = position;
         }
-
-        public object GetItemAtPosition(int position) => (RawAdapter as ArrayAdapter)?.ItemAt(position);
     }
 }

@@ -5,7 +5,7 @@ using Plugin.Connectivity.Abstractions;
 
 namespace Plugin.Connectivity.Abstractions
 {
-    public enum ConnectionType { Cellular, WiFi, Desktop, Wimax, Other, Bluetooth }
+    public enum ConnectionType { Cellular, WiFi }
 
     public interface IConnectivity
     {

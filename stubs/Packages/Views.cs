@@ -16,11 +16,9 @@ namespace Felipecsl.GifImageViewLibrary
         public GifImageView(Context context) : base(context) { }
 
         public byte[] Bytes { get; private set; }
-        public bool IsAnimating { get; private set; }
 
         public void SetBytes(byte[] bytes) => Bytes = bytes;
-        public void StartAnimation() => IsAnimating = true;
-        public void StopAnimation() => IsAnimating = false;
+        public void StartAnimation() { }
     }
 }
 

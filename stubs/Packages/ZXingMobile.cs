@@ -14,7 +14,6 @@ namespace ZXing.Mobile
         public List<BarcodeFormat> PossibleFormats { get; set; }
         public bool? TryHarder { get; set; }
         public bool? AutoRotate { get; set; }
-        public bool? TryInverted { get; set; }
     }
 
     public class MobileBarcodeScanner
