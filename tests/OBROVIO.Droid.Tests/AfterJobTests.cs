@@ -14,15 +14,6 @@ namespace OBROVIO.Droid.Tests
     {
         public AfterJobTests(Field field) : base(field) { }
 
-        static AlertDialog Dialog(PhoneSession s, string title)
-        {
-            s.WaitFor(() => (s.Phone.TopDialog as AlertDialog)?.Title == title, $"dialog \"{title}\"");
-            return (AlertDialog)s.Phone.TopDialog;
-        }
-
-        /// <summary>The screen's number of the nth view that the pattern matches, e.g. "Button \"Image\"".</summary>
-        static string Num(PhoneSession s, string what, int nth = 0) => "#" + Regex.Matches(s.Do("screen"), @"#(\d+) - " + what)[nth].Groups[1].Value;
-
         static void Tap(PhoneSession s, string what, int nth = 0) => s.Do($"click {Num(s, what, nth)}");
 
         static string Text(PhoneSession s, int id) => s.View<TextView>(id).Text;

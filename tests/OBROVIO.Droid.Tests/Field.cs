@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using Android.Content;
 using Backend;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
@@ -80,6 +81,46 @@ namespace OBROVIO.Droid.Tests
             azurite.Kill(true);
             azurite.WaitForExit();
             Directory.Delete(data, true);
+        }
+    }
+
+    /// <summary>A test class with its own back end on the sample seed.</summary>
+    [Collection("field")]
+    public abstract class FieldTests : IDisposable
+    {
+        protected readonly Field Field;
+        protected readonly WebApplication Backend;
+        protected readonly Store Store;
+
+        protected FieldTests(Field field)
+        {
+            Field = field;
+            (Backend, Store) = field.StartBackend();
+        }
+
+        public void Dispose() => Backend.StopAsync().Wait();
+
+        protected static ISharedPreferences Prefs => Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
+
+        protected static Android.App.AlertDialog Dialog(PhoneSession s, string title)
+        {
+            s.WaitFor(() => (s.Phone.TopDialog as Android.App.AlertDialog)?.Title == title, $"dialog \"{title}\"");
+            return (Android.App.AlertDialog)s.Phone.TopDialog;
+        }
+
+        /// <summary>The screen's number of the nth view that the pattern matches, e.g. "ListView".</summary>
+        protected static string Num(PhoneSession s, string what, int nth = 0) =>
+            "#" + System.Text.RegularExpressions.Regex.Matches(s.Do("screen"), @"#(\d+) - " + what)[nth].Groups[1].Value;
+
+        protected static PhoneSession LoggedIn(string user, string password, string screen, PhoneSession session = null)
+        {
+            var s = session ?? new PhoneSession();
+            s.WaitActivity("MainActivity");
+            s.Do($"type txtUsername {user}");
+            s.Do($"type txtPass {password}");
+            s.Do("click btnLogin");
+            if (screen != null) s.WaitActivity(screen);
+            return s;
         }
     }
 

@@ -18,14 +18,6 @@ namespace OBROVIO.Droid.Tests
     {
         public JobCompleteTests(Field field) : base(field) { }
 
-        static AlertDialog Dialog(PhoneSession s, string title)
-        {
-            s.WaitFor(() => (s.Phone.TopDialog as AlertDialog)?.Title == title, $"dialog \"{title}\"");
-            return (AlertDialog)s.Phone.TopDialog;
-        }
-
-        static string Num(PhoneSession s, string what) => "#" + Regex.Match(s.Do("screen"), @"#(\d+) - " + what).Groups[1].Value;
-
         static EditText Reg(PhoneSession s) => s.View<EditText>(Resource.Id.editTextCarReg);
 
         static string Extra(PhoneSession s, string name) => s.Phone.Run(() => s.Phone.Top.Intent.GetStringExtra(name));

@@ -15,15 +15,6 @@ namespace OBROVIO.Droid.Tests
     {
         public NoAmsTests(Field field) : base(field) { }
 
-        static AlertDialog Dialog(PhoneSession s, string title)
-        {
-            s.WaitFor(() => (s.Phone.TopDialog as AlertDialog)?.Title == title, $"dialog \"{title}\"");
-            return (AlertDialog)s.Phone.TopDialog;
-        }
-
-        /// <summary>The screen's number of the first view that the pattern matches, e.g. "ListView".</summary>
-        static string Num(PhoneSession s, string what) => "#" + Regex.Match(s.Do("screen"), @"#(\d+) - " + what).Groups[1].Value;
-
         static void Pick(PhoneSession s, string title, int row)
         {
             Dialog(s, title);

@@ -6,36 +6,6 @@ using Xunit;
 
 namespace OBROVIO.Droid.Tests
 {
-    /// <summary>A test class with its own back end on the sample seed.</summary>
-    [Collection("field")]
-    public abstract class FieldTests : IDisposable
-    {
-        protected readonly Field Field;
-        protected readonly WebApplication Backend;
-        protected readonly Store Store;
-
-        protected FieldTests(Field field)
-        {
-            Field = field;
-            (Backend, Store) = field.StartBackend();
-        }
-
-        public void Dispose() => Backend.StopAsync().Wait();
-
-        protected static ISharedPreferences Prefs => Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
-
-        protected static PhoneSession LoggedIn(string user, string password, string screen, PhoneSession session = null)
-        {
-            var s = session ?? new PhoneSession();
-            s.WaitActivity("MainActivity");
-            s.Do($"type txtUsername {user}");
-            s.Do($"type txtPass {password}");
-            s.Do("click btnLogin");
-            if (screen != null) s.WaitActivity(screen);
-            return s;
-        }
-    }
-
     public class SignInTests : FieldTests
     {
         public SignInTests(Field field) : base(field) { }
