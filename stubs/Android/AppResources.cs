@@ -24,7 +24,7 @@ namespace Handset
             dir = Path.Combine(appDir, "Resources");
             var designer = app.GetCustomAttribute<ResourceDesignerAttribute>();
             var resource = designer == null ? null : app.GetType(designer.FullName);
-            foreach (var kind in new[] { "Id", "Layout", "Drawable", "Animation", "String" })
+            foreach (var kind in new[] { "Id", "Layout", "Drawable" })
             {
                 var type = resource?.GetNestedType(kind);
                 var fields = type == null ? new FieldInfo[0] : type.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)).ToArray();

@@ -114,13 +114,11 @@ namespace Handset
         {
             var (activity, pending) = NfcDispatch;
             if (Nfc != "on" || activity == null || activity != Top) return false;
-            var intent = new Intent(NfcAdapterAction) { Component = pending.Intent.Component, Flags = pending.Intent.Flags };
+            var intent = new Intent(Android.Nfc.NfcAdapter.ActionTagDiscovered) { Component = pending.Intent.Component, Flags = pending.Intent.Flags };
             intent.PutExtra(Android.Nfc.NfcAdapter.ExtraTag, new Android.Nfc.Tag(File.ReadAllBytes(file)));
             activity.DeliverNewIntent(intent);
             return true;
         });
-
-        const string NfcAdapterAction = Android.Nfc.NfcAdapter.ActionTagDiscovered;
 
         // ---- UI thread ----
 

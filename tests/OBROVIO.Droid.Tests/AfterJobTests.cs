@@ -20,27 +20,6 @@ namespace OBROVIO.Droid.Tests
 
         static bool Shown(PhoneSession s, int id) => s.View<View>(id).Visibility == ViewStates.Visible;
 
-        static string JobId(PhoneSession s) => s.Phone.Run(() => s.Phone.Top.Intent.GetStringExtra("JobId"));
-
-        Job StoredJob(string id)
-        {
-            lock (Store) return Store.Jobs.Single(j => j.JobId.ToString() == id);
-        }
-
-        static string[] Dcim(PhoneSession s) => Directory.GetFiles(Path.Combine(s.Dir, "sdcard", "DCIM"));
-
-        /// <summary>A photo of noise: its JPEG spans several upload blocks.</summary>
-        static string Noisy()
-        {
-            var random = new Random(7);
-            using var bitmap = new SKBitmap(320, 240) { Pixels = Enumerable.Range(0, 320 * 240).Select(_ => new SKColor((uint)random.Next() | 0xff000000)).ToArray() };
-            var path = Path.Combine(Directory.CreateTempSubdirectory("noisy").FullName, "noisy.png");
-            using (var file = File.Create(path)) bitmap.Encode(file, SKEncodedImageFormat.Png, 100);
-            return path;
-        }
-
-        CloudBlockBlob Blob(string url) => new CloudBlockBlob(new Uri(url), CloudStorageAccount.Parse(Field.Storage).Credentials);
-
         byte[] Content(string url)
         {
             var stream = new MemoryStream();
@@ -91,7 +70,7 @@ namespace OBROVIO.Droid.Tests
         public void VehicleCheckIsStoredOnTheJobAndOpensTheJobPhotos()
         {
             using var s = Job("regscan", "Regscan#1", "3001", "AB12CDE", "VehicleCheckActivity");
-            var id = JobId(s);
+            var id = Extra(s, "JobId");
             Assert.Equal("AB12CDE", Text(s, Resource.Id.spnHpaReg));
             s.Do("seek FuellevelSlider 65");
             Assert.Equal("Fuel level is 65%", Text(s, Resource.Id.txtFuelText));
@@ -102,7 +81,7 @@ namespace OBROVIO.Droid.Tests
             s.Do("type txtVCNotes Chip in windscreen");
             s.Do("click btVChkSave");
             s.WaitActivity("JobSuccessActivity");
-            Assert.Equal(id, JobId(s));
+            Assert.Equal(id, Extra(s, "JobId"));
             var c = StoredJob(id).VehicleCheck;
             Assert.Equal(("Eastside Fleet", 40000, false, true, 65f, "Chip in windscreen"), (c.Station, c.CurrentMileage, c.MileageExceeded, c.ServiceRequired, c.FuelLevel, c.Notes));
             Assert.Equal(Enumerable.Range(21, 10).Select(n => n.ToString()), new[] { c.TyrePressureNSF, c.TyrePressureNSR, c.TyrePressureOSF, c.TyrePressureOSR, c.TyrePressureSpare, c.TyreDepthNSF, c.TyreDepthNSR, c.TyreDepthOSF, c.TyreDepthOSR, c.TyreDepthSpare });
@@ -120,7 +99,7 @@ namespace OBROVIO.Droid.Tests
             Fill(s, "0");
             s.Do("click btVChkSave");
             s.WaitToast("Mileage must be greater than 0");
-            Assert.Null(StoredJob(JobId(s)).VehicleCheck);
+            Assert.Null(StoredJob(Extra(s, "JobId")).VehicleCheck);
             s.Do("check swRequireService");
             Dialog(s, "Confirm require service ?");
             s.Do("press Cancel");
@@ -139,11 +118,11 @@ namespace OBROVIO.Droid.Tests
         public void MileageOverTheLimitLeadsToTheFormWhoseAnswersArePosted()
         {
             using var s = Job("northgate", "Northgate#1", "2001", "NG18FRM", "VehicleCheckActivity");
-            var id = JobId(s);
+            var id = Extra(s, "JobId");
             Fill(s, "30001");
             s.Do("click btVChkSave");
             s.WaitActivity("FormsListActivity");
-            Assert.Equal(id, JobId(s));
+            Assert.Equal(id, Extra(s, "JobId"));
             Assert.True(StoredJob(id).VehicleCheck.MileageExceeded);
             Dialog(s, "Select Form");
             var list = s.Do("screen");
@@ -162,17 +141,17 @@ namespace OBROVIO.Droid.Tests
             Dialog(s, "Enter note");
             s.Do($"type {Num(s, "EditText")} Mats missing");
             s.Do("press OK");
-            var before = Dcim(s);
+            var before = s.Dcim;
             s.Do("camera " + Images.Photo());
             Tap(s, "Button \"Image\"", 2);
-            var photo = Dcim(s).Except(before).Single();
+            var photo = s.Dcim.Except(before).Single();
             var bytes = File.ReadAllBytes(photo);
             Assert.Matches("\"Notes: Mats missing\"(.*\n)+.*\"3. Bodywork damage\"\n.*Spinner.*\n.*GridView\n   row 0: bitmap", s.Do("screen"));
             Assert.Equal(2, Regex.Matches(s.Do("screen"), "Button \"Image\"").Count);
             Tap(s, "Button \"Complete\"");
             s.WaitActivity("JobSuccessActivity");
             s.WaitToast("Successful");
-            Assert.Equal(id, JobId(s));
+            Assert.Equal(id, Extra(s, "JobId"));
             var job = StoredJob(id);
             Assert.Equal(2, job.FormId);
             Assert.Equal(new[] { ("1. Keys handed over", "No", null), ("2. Interior clean", "Yes", "Mats missing"), ("3. Bodywork damage", "N/A", (string)null) },
@@ -191,7 +170,7 @@ namespace OBROVIO.Droid.Tests
             s.Do($"item {Num(s, "ListView")} 0");
             s.Do("camera " + Images.Photo());
             Tap(s, "Button \"Image\"");
-            var photo = Dcim(s).Single();
+            var photo = s.Dcim.Single();
             s.Do($"item {Num(s, "GridView")} 0");
             Dialog(s, "Delete Image");
             s.Do("press Yes");
@@ -214,15 +193,15 @@ namespace OBROVIO.Droid.Tests
         public void JobPhotosAreUploadedInBlocksAndToldToTheJob()
         {
             using var s = Job("typist", "Typist#1", "3001", "ES21PHO", "JobSuccessActivity");
-            var id = JobId(s);
+            var id = Extra(s, "JobId");
             Assert.Equal("Required images:2", Text(s, Resource.Id.txtImages));
-            s.Do("camera " + Noisy());
+            s.Do("camera " + Images.Noisy());
             s.Do("click btnAddCameraImages");
             Assert.Equal("Required images:1", Text(s, Resource.Id.txtImages));
             Assert.False(Shown(s, Resource.Id.completed));
-            s.Do("camera " + Noisy());
+            s.Do("camera " + Images.Noisy());
             s.Do("click btnAddCameraImages");
-            var photos = Dcim(s).Select(File.ReadAllBytes).ToList();
+            var photos = s.Dcim.Select(File.ReadAllBytes).ToList();
             Assert.Equal(2, photos.Count);
             Assert.False(Shown(s, Resource.Id.txtImages));
             Assert.True(Shown(s, Resource.Id.completed));
@@ -231,7 +210,7 @@ namespace OBROVIO.Droid.Tests
             var urls = StoredJob(id).Images;
             Assert.Equal(photos.OrderBy(p => p.Length), urls.Select(Content).OrderBy(p => p.Length));
             Assert.All(urls, u => Assert.True(Blob(u).DownloadBlockListAsync().Result.Count() > 1));
-            Assert.Empty(Dcim(s));
+            Assert.Empty(s.Dcim);
             s.Do("press OK");
             s.WaitActivity("NoAmsActivity");
             Assert.Single(s.Phone.Stack, a => !a.IsFinishing);
@@ -244,7 +223,7 @@ namespace OBROVIO.Droid.Tests
             {
                 s.Do("camera " + Images.Photo());
                 s.Do("click btnAddCameraImages");
-                var photo = Dcim(s).Single();
+                var photo = s.Dcim.Single();
                 s.Do("item gridView 0");
                 Dialog(s, "Delete Image");
                 s.Do("press Cancel");

@@ -53,8 +53,6 @@ namespace OBROVIO.Droid.Tests
             return file;
         }
 
-        static string[] Dcim(PhoneSession s) => Directory.GetFiles(Path.Combine(s.Dir, "sdcard", "DCIM"));
-
         [Fact]
         public void AMarkedPhotoIsSavedAndReturnsToTheGridAsJson()
         {
@@ -78,7 +76,7 @@ namespace OBROVIO.Droid.Tests
             Assert.Equal((300f, 200f, 1, 23f, 27f, 1280, 720, "Dent", "door dent"),
                 (p.x, p.y, p.id, p.Xp, p.Yp, p.ScreenWidth, p.ScreenHeight, p.DamageType, p.DamageNotes));
             Assert.Null(p.AdditionalImages);
-            Assert.Equal(Dcim(s).Single(), damage.MainImage);
+            Assert.Equal(s.Dcim.Single(), damage.MainImage);
             Assert.Equal(Path.Combine(s.Dir, "sdcard"), Path.GetDirectoryName(damage.ConvertedImage));
             using (var codec = SKCodec.Create(damage.ConvertedImage)) Assert.Equal(SKEncodedImageFormat.Jpeg, codec.EncodedFormat);
             Assert.True(Red(Pixel(damage.ConvertedImage, 380, 200)));
@@ -114,7 +112,7 @@ namespace OBROVIO.Droid.Tests
             Assert.Equal("Select Damage Type", points[0].DamageType);
             Assert.Null(points[0].AdditionalImages);
             var extra = points[1].AdditionalImages.Endpoint;
-            Assert.Contains(extra, Dcim(s));
+            Assert.Contains(extra, s.Dcim);
             using var bitmap = SKBitmap.Decode(extra);
             Assert.Equal((1080, 540), (bitmap.Width, bitmap.Height));
         }
@@ -126,7 +124,7 @@ namespace OBROVIO.Droid.Tests
             Photograph(s);
             Mark(s, 300, 200, "Yes", Images.Photo());
             Mark(s, 900, 400, "No");
-            var extra = Dcim(s).Single(f => f != s.Phone.Run(() => s.Phone.Top.Intent.GetStringExtra("ImgPath")));
+            var extra = s.Dcim.Single(f => f != s.Phone.Run(() => s.Phone.Top.Intent.GetStringExtra("ImgPath")));
             Assert.Contains("Spinner [\"1\", \"2\"] chosen 0 \"1\"", s.Do("click llBackEditDamages"));
             Assert.Equal("Select number to delete", s.Phone.TopDialog.Title);
             s.Do("press Delete");
@@ -151,13 +149,13 @@ namespace OBROVIO.Droid.Tests
 
             Photograph(s);
             Mark(s, 600, 300, "Yes", Images.Photo());
-            var extras = Dcim(s).Length;
+            var extras = s.Dcim.Length;
             s.Do("back");
             Assert.Equal("TestOverlayActivity", s.Phone.Top.GetType().Name);
             s.Do("click llBtnCancel");
             s.WaitActivity("DamageCameraActivity");
             Assert.Equal(before, JsonConvert.SerializeObject(Damages(s)));
-            Assert.Equal(extras - 1, Dcim(s).Length);
+            Assert.Equal(extras - 1, s.Dcim.Length);
             Assert.Equal(1, s.View<GridView>(Resource.Id.gridView1).Count);
         }
 

@@ -44,8 +44,6 @@ namespace OBROVIO.Droid.Tests
             return (app, app.Services.GetRequiredService<Store>());
         }
 
-        public static string Data(string name) => Path.Combine(Root, "tests/OBROVIO.Droid.Tests/Data", name);
-
         static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -111,6 +109,23 @@ namespace OBROVIO.Droid.Tests
         /// <summary>The screen's number of the nth view that the pattern matches, e.g. "ListView".</summary>
         protected static string Num(PhoneSession s, string what, int nth = 0) =>
             "#" + System.Text.RegularExpressions.Regex.Matches(s.Do("screen"), @"#(\d+) - " + what)[nth].Groups[1].Value;
+
+        protected static string Extra(PhoneSession s, string name) => s.Phone.Run(() => s.Phone.Top.Intent.GetStringExtra(name));
+
+        /// <summary>The JobData that JobCompleteActivity was handed.</summary>
+        protected static OBROVIO.Droid.Models.JobViewModel Handed(PhoneSession s)
+        {
+            s.WaitActivity("JobCompleteActivity");
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<OBROVIO.Droid.Models.JobViewModel>(Extra(s, "JobData"));
+        }
+
+        protected Job StoredJob(string id)
+        {
+            lock (Store) return Store.Jobs.Single(j => j.JobId.ToString() == id);
+        }
+
+        protected Microsoft.WindowsAzure.Storage.Blob.CloudBlockBlob Blob(string url) =>
+            new(new Uri(url), Microsoft.WindowsAzure.Storage.CloudStorageAccount.Parse(Field.Storage).Credentials);
 
         protected static PhoneSession LoggedIn(string user, string password, string screen, PhoneSession session = null)
         {

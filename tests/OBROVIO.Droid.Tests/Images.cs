@@ -32,6 +32,14 @@ namespace OBROVIO.Droid.Tests
             return Save(bitmap);
         }
 
+        /// <summary>A photo of noise: its JPEG spans several upload blocks.</summary>
+        public static string Noisy()
+        {
+            var random = new Random(7);
+            using var bitmap = new SKBitmap(320, 240) { Pixels = Enumerable.Range(0, 320 * 240).Select(_ => new SKColor((uint)random.Next() | 0xff000000)).ToArray() };
+            return Save(bitmap);
+        }
+
         static string Save(SKBitmap bitmap)
         {
             var path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".png");

@@ -20,8 +20,6 @@ namespace OBROVIO.Droid.Tests
 
         static EditText Reg(PhoneSession s) => s.View<EditText>(Resource.Id.editTextCarReg);
 
-        static string Extra(PhoneSession s, string name) => s.Phone.Run(() => s.Phone.Top.Intent.GetStringExtra(name));
-
         /// <summary>Eastside's start screen to the job screen: operator 3001 typed, the photo when the user takes one.</summary>
         static PhoneSession Open(string user, string password, string photo = null)
         {
@@ -41,14 +39,6 @@ namespace OBROVIO.Droid.Tests
             return s;
         }
 
-        static JobViewModel Handed(PhoneSession s) => JsonConvert.DeserializeObject<JobViewModel>(Extra(s, "JobData"));
-
-        Job Stored(string jobId)
-        {
-            lock (Store) return Store.Jobs.Single(j => j.JobId.ToString() == jobId);
-        }
-
-        CloudBlockBlob Blob(string uri) => new CloudBlockBlob(new Uri(uri), CloudStorageAccount.Parse(Field.Storage).Credentials);
 
         [Fact]
         public async Task TypedJobUploadsThePhotoInBlocksAndOpensJobSuccess()
@@ -83,7 +73,7 @@ namespace OBROVIO.Droid.Tests
             s.Do("click btnSubmit");
             s.WaitActivity("JobSuccessActivity");
 
-            var job = Stored(Extra(s, "JobId"));
+            var job = StoredJob(Extra(s, "JobId"));
             Assert.Equal(("STD", "ES-01", "AB12CDE", true, "3001", "usr-typist"),
                 (job.Code, job.accountNumber, job.identyfier, job.isManualPlateEntry, job.OperatorNumber, job.userId));
             Assert.False(File.Exists(photo));
@@ -118,7 +108,7 @@ namespace OBROVIO.Droid.Tests
             s.Do("click btnSubmit");
             s.WaitActivity("VehicleCheckActivity");
             Assert.Equal("XY51ABC", Extra(s, "CarReg"));
-            var job = Stored(Extra(s, "JobId"));
+            var job = StoredJob(Extra(s, "JobId"));
             Assert.Equal(("PRM", "XY51ABC", false, ""), (job.Code, job.identyfier, job.isManualPlateEntry, job.imgPath ?? ""));
         }
 
@@ -134,7 +124,7 @@ namespace OBROVIO.Droid.Tests
             s.Do("select spinnerCode 1");
             s.Do("click btnSubmit");
             s.WaitActivity("FormsListActivity");
-            var job = Stored(Extra(s, "JobId"));
+            var job = StoredJob(Extra(s, "JobId"));
             Assert.Equal(("PRM", "PL47ATE", false), (job.Code, job.identyfier, job.isManualPlateEntry));
             Assert.StartsWith(CloudStorageAccount.Parse(Field.Storage).BlobEndpoint + "/obrovio/", job.imgPath);
         }

@@ -21,12 +21,6 @@ namespace OBROVIO.Droid.Tests
             s.Do($"item {Num(s, "ListView")} {row}");
         }
 
-        static JobViewModel Handed(PhoneSession s)
-        {
-            s.WaitActivity("JobCompleteActivity");
-            return JsonConvert.DeserializeObject<JobViewModel>(s.Phone.Top.Intent.GetStringExtra("JobData"));
-        }
-
         /// <summary>A Mifare Classic dump: key A in sector 1's trailer (block 7), the number zero padded in block 4.</summary>
         static string Tag(string number, byte key = 0, int size = 1024)
         {

@@ -33,12 +33,6 @@ namespace OBROVIO.Droid.Tests
             s.Do("press OK");
         }
 
-        static JobViewModel Handed(PhoneSession s)
-        {
-            s.WaitActivity("JobCompleteActivity");
-            return JsonConvert.DeserializeObject<JobViewModel>(s.Phone.Top.Intent.GetStringExtra("JobData"));
-        }
-
         [Fact]
         public void StartScreenLeadsToReportTeamAndLogout()
         {

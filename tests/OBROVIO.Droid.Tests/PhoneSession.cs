@@ -8,22 +8,16 @@ namespace OBROVIO.Droid.Tests
     /// <summary>A phone booted with the app on a fresh PHONE_DIR, driven by the phone's commands.</summary>
     public sealed class PhoneSession : IDisposable
     {
-        public PhoneSession(string dir = null, Action<Phone> before = null)
+        public PhoneSession(string dir = null)
         {
             Dir = dir ?? Directory.CreateTempSubdirectory("phone").FullName;
-            if (before != null)
-            {
-                // Device settings are kept in PHONE_DIR: a phone set up before the app boots.
-                var setup = Phone.Boot(typeof(MainActivity).Assembly, Dir);
-                setup.WaitIdle();
-                before(setup);
-                setup.Dispose();
-            }
             Phone = Phone.Boot(typeof(MainActivity).Assembly, Dir);
         }
 
         public string Dir { get; }
         public Phone Phone { get; }
+
+        public string[] Dcim => Directory.GetFiles(Path.Combine(Phone.SdCard, "DCIM"));
 
         public string Do(string command) => Phone.Command(command);
 
