@@ -238,6 +238,7 @@ namespace OBROVIO.Droid
                                 }
                                 else
                                 {
+                                    userDataPrefs.Edit().PutBoolean("ObrovioUserData", false).Commit();
                                     StartActivity(typeof(NoAmsActivity));
                                     Finish();
                                     // The fade transition is applied after Finish, so it replaces

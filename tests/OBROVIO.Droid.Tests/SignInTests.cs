@@ -83,6 +83,17 @@ namespace OBROVIO.Droid.Tests
         }
 
         [Fact]
+        public void AnotherCustomersKeptLoginAfterAnObrovioLoginOpensNoAms()
+        {
+            string dir;
+            using (var s = LoggedIn("obrovio2", "Obrovio#2", "ObrovioStartActivity")) dir = s.Dir;
+            LoggedIn("northgate", "Northgate#1", "NoAmsActivity", new PhoneSession(dir)).Dispose();
+            using var again = new PhoneSession(dir);
+            again.WaitActivity("NoAmsActivity");
+            Assert.Equal("Northgate Car Rental", again.View<TextView>(Resource.Id.txtCustomerName).Text);
+        }
+
+        [Fact]
         public void ARefusedTokenClearsTheFlagsAndOpensTheLoginScreen()
         {
             string dir;
