@@ -70,7 +70,7 @@ namespace OBROVIO.Droid.Activities
             txtProgress = new TextView(this);
 
             // Missing extra becomes an empty string; SubmitAnswers converts it with
-            // Convert.ToInt32, and any failure there is swallowed by its catch.
+            // Convert.ToInt32, and any failure there is caught and its message shown.
             JobId = Intent.GetStringExtra("JobId") ?? "";
 
             var adapter = new Helpers.FormsAdapter(this, mItems);
@@ -317,9 +317,10 @@ namespace OBROVIO.Droid.Activities
                     // The Image button is hidden while a photo is attached and shown again only
                     // after that photo is deleted, which keeps one image per question.
                     aExtras.Visibility = ViewStates.Gone;
-                    // A handler is added on every capture and never removed, so after delete and
-                    // recapture the grid carries one handler per capture.
-                    gvA.ItemClick += delegate (Object sendergv, AdapterView.ItemClickEventArgs args)
+                    // A handler is added on every capture and removed when its photo is deleted,
+                    // so the grid carries one handler for the photo it shows.
+                    EventHandler<AdapterView.ItemClickEventArgs> onItemClick = null;
+                    onItemClick = delegate (Object sendergv, AdapterView.ItemClickEventArgs args)
                     {
 
                         Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
@@ -345,6 +346,7 @@ namespace OBROVIO.Droid.Activities
 
                             gvA.Visibility = ViewStates.Gone;
                             aExtras.Visibility = ViewStates.Visible;
+                            gvA.ItemClick -= onItemClick;
 
                         });
 
@@ -357,6 +359,7 @@ namespace OBROVIO.Droid.Activities
 
                         alert.Create().Show();
                     };
+                    gvA.ItemClick += onItemClick;
                 };
 
                 ll.AddView(aExtras);
@@ -552,8 +555,9 @@ namespace OBROVIO.Droid.Activities
                 imageView.SetScaleType(ImageView.ScaleType.FitCenter);
 
                 using (var stream = new MemoryStream())
+                using (var raw = Resources.OpenRawResource(Resource.Drawable.loading))
                 {
-                    Resources.OpenRawResource(Resource.Drawable.loading).CopyTo(stream);
+                    raw.CopyTo(stream);
                     imageView.SetBytes(stream.ToArray());
                 }
 
@@ -564,6 +568,8 @@ namespace OBROVIO.Droid.Activities
                 txtProgress.SetTextSize(Android.Util.ComplexUnitType.Dip, 22);
                 txtProgress.LayoutParameters = param4;
                 txtProgress.SetTextColor(Color.Gray);
+                // txtProgress still sits in the dialog of a failed submit.
+                (txtProgress.Parent as ViewGroup)?.RemoveView(txtProgress);
                 ll.AddView(txtProgress);
 
                 alert.SetCancelable(false);
@@ -615,8 +621,8 @@ namespace OBROVIO.Droid.Activities
                     CloseDialogProgress();
                 });
 
-                // SubmitAnswers swallows exceptions and returns a fresh response, so any failure
-                // during upload or posting lands here as not OK with no detail.
+                // SubmitAnswers catches exceptions and returns a fresh response, so any failure
+                // during upload or posting lands here as not OK with the exception's message.
                 if (status.isOK)
                 {
                     RunOnUiThread(() =>
@@ -697,8 +703,9 @@ namespace OBROVIO.Droid.Activities
 
                 data = await api.Post("api/forms/submitforms", AnswersToPost, HttpMethod.Post);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                data.Content = ex.Message;
             }
 
             return data;

@@ -162,10 +162,8 @@ namespace OBROVIO.Droid.Activities
             TextView txtLocationName = FindViewById<TextView>(Resource.Id.txtLocationName);
 
             txtJobOperator.Text = JobData.OperatorName.ToUpper();
-            // Convert.ToInt16 throws for values outside the short range, −32768 to 32767. Ids
-            // above that range cannot reach the lookups below.
-            int locationId = Convert.ToInt16(JobData.locationId);
-            int siteId = Convert.ToInt16(JobData.siteId);
+            int locationId = Convert.ToInt32(JobData.locationId);
+            int siteId = Convert.ToInt32(JobData.siteId);
 
             ArrayList arrayListSites = new ArrayList();
 
@@ -215,6 +213,7 @@ namespace OBROVIO.Droid.Activities
                     {
                         # region Blob Upload
 
+                        Android.Support.V7.App.AlertDialog loadingShown = null;
                         if (user.TakePicture)
                         {
 
@@ -238,8 +237,9 @@ namespace OBROVIO.Droid.Activities
 
                             // set gif from stream
                             using (var stream = new MemoryStream())
+                            using (var raw = Resources.OpenRawResource(Resource.Drawable.costar))
                             {
-                                Resources.OpenRawResource(Resource.Drawable.costar).CopyTo(stream);
+                                raw.CopyTo(stream);
                                 gifImageView.SetBytes(stream.ToArray());
 
                             }
@@ -251,16 +251,17 @@ namespace OBROVIO.Droid.Activities
 
 
                             // txtProgress is created once in OnCreate. The upload loop writes its
-                            // percentage into it, so it must be part of this dialog.
+                            // percentage into it, so it must be part of this dialog, and leave the
+                            // dialog of a failed submit.
                             txtProgress.SetTextSize(ComplexUnitType.Sp, 28);
                             txtProgress.LayoutParameters = loadingParams;
-
+                            (txtProgress.Parent as Android.Views.ViewGroup)?.RemoveView(txtProgress);
 
                             loadingDialogLayout.AddView(txtProgress);
 
                             loadingDialog.SetCancelable(false);
                             loadingDialog.SetView(loadingDialogLayout);
-                            loadingDialog.Show();
+                            loadingShown = loadingDialog.Show();
 
 
                             RunOnUiThread(() =>
@@ -339,6 +340,7 @@ namespace OBROVIO.Droid.Activities
                             RunOnUiThread(() =>
                             {
                                 progressDialog?.Dismiss();
+                                loadingShown?.Dismiss();
                             });
 
 
@@ -389,8 +391,8 @@ namespace OBROVIO.Droid.Activities
                 #region upload blobb
 
                 // toUpload is set only in OnCreate, only when the user is not a reg scanner and
-                // JobData.imgPath is not empty. In every other case the job is sent with no
-                // upload.
+                // JobData.imgPath is not empty, and cleared once the photo is uploaded. In every
+                // other case the job is sent with no upload.
                 if (toUpload)
                 {
                     await Task.Run(async () =>
@@ -462,6 +464,7 @@ namespace OBROVIO.Droid.Activities
 
                              await blob.PutBlockAsync(blockId, stream, null).ContinueWith(t =>
                              {
+                                 t.GetAwaiter().GetResult();
                                  bytesUploaded += bytesToRead;
                                  bytesToUpload -= bytesToRead;
                                  startPosition += bytesToRead;
@@ -487,6 +490,7 @@ namespace OBROVIO.Droid.Activities
                              // the event makes sure bytesToUpload, startPosition and index are
                              // updated before the loop condition reads them again.
                              mre.WaitOne();
+                             mre.Dispose();
                          }
                          while (bytesToUpload > 0);
 
@@ -494,19 +498,21 @@ namespace OBROVIO.Droid.Activities
                          // ids are committed in the order they were added, which is file order.
                          await blob.PutBlockListAsync(blockIds).ContinueWith(t =>
                          {
-
+                             t.GetAwaiter().GetResult();
                          });
 
                          // The job record carries the blob URI instead of the local file path, so
                          // this must be set before the PUT below.
                          model.imgPath = blob.Uri.ToString();
 
-                         // The local photo is deleted only after its blocks are committed.
+                         // The local photo is deleted only after its blocks are committed; a
+                         // resubmit then sends the blob URI without uploading again.
                          if (!string.IsNullOrEmpty(imgPath))
                          {
                              try
                              {
                                  System.IO.File.Delete(imgPath);
+                                 toUpload = false;
                              }
                              catch (Exception e)
                              {
@@ -570,6 +576,7 @@ namespace OBROVIO.Droid.Activities
                 #region upload api
 
                 var user = LocalData.GetUser();
+                model.amsVersion = user.amsVersion;
 
                 if (!string.IsNullOrEmpty(user.amsToken))
                 {
@@ -619,8 +626,11 @@ namespace OBROVIO.Droid.Activities
 
             // The preview is always scaled to 400×600, whatever the source's aspect ratio. The
             // full-size bitmap is recycled once the scaled copy exists.
+            if (imageBitmap == null)
+                return null;
             Bitmap resized = Bitmap.CreateScaledBitmap(imageBitmap, 400, 600, true);
-            imageBitmap.Recycle();
+            if (resized != imageBitmap)
+                imageBitmap.Recycle();
 
             return resized;
         }
@@ -674,7 +684,8 @@ namespace OBROVIO.Droid.Activities
         private async void RetakePhoto()
         {
             // The capture is awaited first so that _currentResult holds the new photo before the
-            // plate process reads its path.
+            // plate process reads its path; a failed or cancelled capture leaves it null.
+            _currentResult = null;
             await Capture(new CameraRequest
             {
                 Orientation = SurfaceOrientation.Portrait,
@@ -687,7 +698,8 @@ namespace OBROVIO.Droid.Activities
                 ReqHeight = user.CameraHeight
             });
 
-            StartPlateProcess(true);
+            if (_currentResult != null)
+                StartPlateProcess(true);
         }
 
         public async void StartPlateProcess(bool retake)
@@ -721,8 +733,9 @@ namespace OBROVIO.Droid.Activities
             if (completedTask == LoginTask)
             {
 
-                // The task has already completed, so reading Result here does not block.
-                output = LoginTask.Result;
+                // The task has already completed, so reading Result here does not block. A failed
+                // read finds nothing.
+                output = LoginTask.Result ?? new PlateData { results = new List<results>() };
                 
                 RunOnUiThread(() =>
                 {
@@ -819,8 +832,8 @@ namespace OBROVIO.Droid.Activities
                 if (output.results.Count > 1)
                 {
                     ArrayList arrayListReg = new ArrayList();
-                    // The placeholder sits at index 0 here too, so pressing "Select" without
-                    // choosing a plate copies "Please select" into the field.
+                    // The placeholder sits at index 0 here too; pressing "Select" without choosing
+                    // a plate leaves the field as it was.
                     arrayListReg.Add("Please select");
 
                     foreach (var item in output.results)
@@ -873,6 +886,9 @@ namespace OBROVIO.Droid.Activities
                             var diag = alert.Create();
                             diag.Hide();
                         });
+
+                        if (registrations.SelectedItemPosition == 0)
+                            return;
 
 
                         txtCarReg.Enabled = false;
@@ -1078,8 +1094,7 @@ namespace OBROVIO.Droid.Activities
         #region Camera2
 
         /// <summary>
-        /// Every capture failure ends as a toast, and _currentResult keeps its previous value. The
-        /// plate process still runs after this returns.
+        /// Every capture failure ends as a toast, and _currentResult keeps its previous value.
         /// </summary>
         private async Task Capture(CameraRequest request)
         {

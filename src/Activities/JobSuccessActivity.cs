@@ -121,9 +121,8 @@ namespace OBROVIO.Droid.Activities
             var btnCpl = FindViewById<LinearLayout>(Resource.Id.completed);
 
             // Convert.ToInt32 turns a null count into 0 and throws FormatException on non-numeric
-            // text. An empty count therefore shows 0 required here, while ImagesNo below falls
-            // back to 3.
-            ReqImages = Convert.ToInt32(user.TakeImagesCount);
+            // text. An empty count shows 0 required here too, while ImagesNo below falls back to 3.
+            ReqImages = user.TakeImagesCount == "" ? 0 : Convert.ToInt32(user.TakeImagesCount);
 
             txtImages.Text = "Required images:" + ReqImages;
 
@@ -224,8 +223,9 @@ namespace OBROVIO.Droid.Activities
                 
 
                 using (var ms = new MemoryStream())
+                using (var raw = this.Resources.OpenRawResource(Resource.Drawable.banner))
                 {
-                    this.Resources.OpenRawResource(Resource.Drawable.banner).CopyTo(ms);
+                    raw.CopyTo(ms);
                     gifimage.SetBytes(ms.ToArray());
                 }
 
@@ -235,7 +235,8 @@ namespace OBROVIO.Droid.Activities
 
                 txtProgress.SetTextSize(Android.Util.ComplexUnitType.Dip, 22);
                 txtProgress.LayoutParameters = _txtParams;
-
+                // txtProgress still sits in the dialog of a failed upload.
+                (txtProgress.Parent as ViewGroup)?.RemoveView(txtProgress);
                 root.AddView(txtProgress);
 
                 builder.SetCancelable(false);
@@ -246,6 +247,14 @@ namespace OBROVIO.Droid.Activities
                 // The upload runs on a pool thread. Every view change inside UploadFiles must
                 // therefore go through RunOnUiThread.
                 var status = await Task.Run(() => UploadFiles(JobId));
+                if (!status)
+                {
+                    RunOnUiThread(() =>
+                    {
+                        CloseDialog();
+                        Toast.MakeText(this, "An error has occured", ToastLength.Long).Show();
+                    });
+                }
             };
         }
 
@@ -338,6 +347,7 @@ namespace OBROVIO.Droid.Activities
                         blockIds.Add(blockId);
                         await blob.PutBlockAsync(blockId, new MemoryStream(blobContents), null).ContinueWith(t =>
                         {
+                            t.GetAwaiter().GetResult();
                             bytesUploaded += bytesToRead;
                             bytesToUpload -= bytesToRead;
                             startPosition += bytesToRead;
@@ -354,11 +364,13 @@ namespace OBROVIO.Droid.Activities
                             mre.Set();
                         });
                         mre.WaitOne();
+                        mre.Dispose();
                     } while (bytesToUpload > 0);
 
                     // Uploaded blocks form the blob only once this list is committed. The order of
                     // blockIds sets the order of the bytes.
                     await blob.PutBlockListAsync(blockIds).ContinueWith(t => {
+                        t.GetAwaiter().GetResult();
                     });
 
                     // The job server is told the blob address of each photo through the query
@@ -424,13 +436,13 @@ namespace OBROVIO.Droid.Activities
                     }
                 }
 
-                success = true;
+                success = inv == total;
                 return success;
             }
             catch (Exception ex)
             {
                 System.Console.WriteLine("Error " + ex.Message);
-                throw ex;
+                return success;
             }
         }
 

@@ -66,6 +66,7 @@ namespace OBROVIO.Droid.Activities
 
             btnCancelDamage.Click += delegate {
 
+                imgView.SetImageBitmap(null);
                 if (bitmap != null)
                 {
                     bitmap.Recycle();
@@ -186,6 +187,7 @@ namespace OBROVIO.Droid.Activities
                 outStream.Close();
                 _damage.ConvertedImage = save;
 
+                imgView.SetImageBitmap(null);
                 if (bitmap != null)
                 {
                     bitmap.Recycle();

@@ -28,8 +28,8 @@ namespace OBROVIO.Droid.Helpers
             var exif = new ExifInterface(filename);
             var orientation = exif.GetAttribute(ExifInterface.TagOrientation);
 
-            // Only "1" leaves the image as it is; any other value, or no tag at all, rotates it 90
-            // degrees.
+            // "6" rotates the image 90 degrees, "3" 180 and "8" 270; any other value, or no tag at
+            // all, leaves it as it is.
             switch (orientation)
             {
                 case "6":
@@ -43,7 +43,7 @@ namespace OBROVIO.Droid.Helpers
                 case "1":
                     break;
                 default:
-                    bmMatrix.PreRotate(90);
+                    bmMatrix.PreRotate(orientation == "3" ? 180 : orientation == "8" ? 270 : 0);
                     rotatedBitmap = Bitmap.CreateBitmap(rotatedBitmap, 0, 0, rotatedBitmap.Width, rotatedBitmap.Height,
                             bmMatrix, false);
                     bmMatrix.Dispose();
@@ -109,7 +109,9 @@ namespace OBROVIO.Droid.Helpers
             }
 
             Bitmap scaledBp = Bitmap.CreateScaledBitmap(bp, (int)scaleWidth, (int)scaleHeight, true);
-            bp.Recycle();
+            // An image that already has the size comes back as the same bitmap.
+            if (scaledBp != bp)
+                bp.Recycle();
 
             using (MemoryStream ms = new MemoryStream())
             {

@@ -38,11 +38,14 @@ namespace Android.Graphics
         internal Bitmap(SKBitmap sk) { Sk = sk; }
 
         internal SKBitmap Sk { get; private set; }
+        internal bool Mutable { get; set; }
         public int Width => Sk.Width;
         public int Height => Sk.Height;
 
+        // As on Android, an immutable bitmap that already has the size is returned itself.
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) =>
-            new Bitmap(src.Sk.Resize(new SKImageInfo(dstWidth, dstHeight), filter ? SKFilterQuality.Medium : SKFilterQuality.None));
+            !src.Mutable && src.Width == dstWidth && src.Height == dstHeight ? src
+                : new Bitmap(src.Sk.Resize(new SKImageInfo(dstWidth, dstHeight), filter ? SKFilterQuality.Medium : SKFilterQuality.None));
 
         public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix m, bool filter)
         {
@@ -111,7 +114,7 @@ namespace Android.Graphics
                 options.OutWidth = bitmap.Width;
                 options.OutHeight = bitmap.Height;
             }
-            return bitmap == null ? null : new Bitmap(bitmap);
+            return bitmap == null ? null : new Bitmap(bitmap) { Mutable = options?.InMutable ?? false };
         }
 
         public static Bitmap DecodeFile(string pathName, Options opts = null) =>

@@ -78,6 +78,11 @@ namespace Java.Lang
         public Exception() { }
         public Exception(string message) : base(message) { }
     }
+
+    public class IllegalStateException : Exception
+    {
+        public IllegalStateException(string message) : base(message) { }
+    }
 }
 
 namespace Java.IO

@@ -132,7 +132,7 @@ namespace Android.Views
 
         public virtual void AddView(View child)
         {
-            child.Parent?.RemoveView(child);
+            if (child.Parent != null) throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             child.Parent = this;
             children.Add(child);
         }
@@ -143,7 +143,7 @@ namespace Android.Views
             AddView(child);
         }
 
-        void RemoveView(View child)
+        public void RemoveView(View child)
         {
             if (children.Remove(child)) child.Parent = null;
         }

@@ -176,9 +176,20 @@ namespace OBROVIO.Droid.Tests
             s.Do("press Yes");
             Assert.False(File.Exists(photo));
             Assert.Equal(2, Regex.Matches(s.Do("screen"), "Button \"Image\"").Count);
+            s.Do("camera " + Images.Photo());
+            Tap(s, "Button \"Image\"");
+            photo = s.Dcim.Single();
+            s.Do($"item {Num(s, "GridView")} 0");
+            Dialog(s, "Delete Image");
+            s.Do("press Yes");
+            Assert.Null(s.Phone.TopDialog);
+            Assert.False(File.Exists(photo));
             lock (Store) Store.Forms.Single(f => f.FormsId == 5).isActive = false;
-            Tap(s, "Button \"Complete\"");
-            s.WaitToast("Error: \"Form not found\"");
+            for (int i = 1; i <= 2; i++)
+            {
+                Tap(s, "Button \"Complete\"");
+                s.WaitFor(() => s.Phone.Toasts.Count(t => t == "Error: \"Form not found\"") == i, "the error toast");
+            }
             Assert.Equal("FormsListActivity", s.Phone.Top.GetType().Name);
             Tap(s, "Button \"Cancel\"");
             s.WaitActivity("NoAmsActivity");
@@ -205,6 +216,14 @@ namespace OBROVIO.Droid.Tests
             Assert.Equal(2, photos.Count);
             Assert.False(Shown(s, Resource.Id.txtImages));
             Assert.True(Shown(s, Resource.Id.completed));
+            WithoutStorage(() =>
+            {
+                s.Do("click completed");
+                s.WaitToast("An error has occured");
+            });
+            Assert.Null(s.Phone.TopDialog);
+            Assert.Empty(StoredJob(id).Images);
+            Assert.Equal(2, s.Dcim.Length);
             s.Do("click completed");
             Assert.Equal("All images uploaded", Dialog(s, "Upload success").Message);
             var urls = StoredJob(id).Images;
@@ -241,6 +260,9 @@ namespace OBROVIO.Droid.Tests
                     Assert.Equal(i < 10, Shown(s, Resource.Id.btnAddCameraImages));
                 }
             }
+            lock (Store) Store.UserByName("typist").TakeImagesCount = "";
+            using (var s = Job("typist", "Typist#1", "3001", "ES21EMP", "JobSuccessActivity"))
+                Assert.Equal("Required images:0", Text(s, Resource.Id.txtImages));
             using var none = LoggedIn("obrovio2", "Obrovio#2", "ObrovioStartActivity");
             none.Do("click btnCompleteJob");
             none.WaitActivity("JobCompleteActivity");

@@ -98,6 +98,14 @@ namespace OBROVIO.Droid.Tests
 
         public void Dispose() => Backend.StopAsync().Wait();
 
+        /// <summary>Runs the action with the photo storage pointed at the back end, which refuses every blob call.</summary>
+        protected void WithoutStorage(Action action)
+        {
+            Environment.SetEnvironmentVariable("OBROVIO_STORAGE", Field.Storage.Replace(Field.Storage.Split("BlobEndpoint=")[1], Server.Address(Backend) + "/devstoreaccount1;"));
+            try { action(); }
+            finally { Environment.SetEnvironmentVariable("OBROVIO_STORAGE", Field.Storage); }
+        }
+
         protected static ISharedPreferences Prefs => Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
 
         protected static Android.App.AlertDialog Dialog(PhoneSession s, string title)

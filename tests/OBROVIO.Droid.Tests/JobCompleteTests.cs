@@ -92,6 +92,42 @@ namespace OBROVIO.Droid.Tests
         }
 
         [Fact]
+        public void RefusedPhotoJobsCloseTheirDialogAndKeepThePhotoForTheNextSubmit()
+        {
+            lock (Store)
+            {
+                Store.Locations.Single(l => l.locationId == 8).locationId = 40008;
+                foreach (var c in Store.Codes.Where(c => c.siteId == 11)) c.siteId = 40011;
+                var site = Store.Sites.Single(x => x.siteId == 11);
+                (site.siteId, site.locationId) = (40011, 40008);
+            }
+            using var s = Open("typist", "Typist#1", Images.Noisy());
+            var photo = Handed(s).imgPath;
+            var bytes = File.ReadAllBytes(photo);
+            s.Do("type editTextCarReg ab12cde");
+            s.Do("select spinnerCode 1");
+            lock (Store) Store.Codes.Single(c => c.code == "PRM").isActive = false;
+            WithoutStorage(() =>
+            {
+                s.Do("click btnSubmit");
+                s.WaitToast("An error has occured");
+            });
+            Assert.Null(s.Phone.TopDialog);
+            Assert.True(File.Exists(photo));
+            s.Do("click btnSubmit");
+            s.WaitFor(() => s.Phone.Toasts.Count(t => t == "An error has occured") == 2, "the second error");
+            Assert.False(File.Exists(photo));
+            lock (Store) Store.Codes.Single(c => c.code == "PRM").isActive = true;
+            s.Do("click btnSubmit");
+            s.WaitActivity("JobSuccessActivity");
+            var job = StoredJob(Extra(s, "JobId"));
+            Assert.Equal(("40008", "40011"), (job.locationId, job.siteId));
+            using var stored = new MemoryStream();
+            Blob(job.imgPath).DownloadToStreamAsync(stored).Wait();
+            Assert.Equal(bytes, stored.ToArray());
+        }
+
+        [Fact]
         public void ScannedRegistrationIsLockedInCapitalsAndLeadsToTheVehicleCheck()
         {
             using var s = Open("regscan", "Regscan#1");
@@ -221,9 +257,18 @@ namespace OBROVIO.Droid.Tests
             s.Do("press Retake photo");
             Assert.Equal(new[] { "Select" }, Dialog(s, "2 registrations found").ButtonTexts);
             s.Do("press Select");
+            Assert.Equal("", Reg(s).Text);
             s.Do("camera " + Images.Qr("gg77ggg"));
             s.Do("click btnRetake");
             Assert.Equal(new[] { "Retake Photo", "Yes" }, Dialog(s, "Does it match ?").ButtonTexts);
+            s.Do("press Retake Photo");
+            s.WaitToast("User has cancelled the operation");
+            s.Phone.WaitIdle();
+            Assert.Null(s.Phone.TopDialog);
+            Environment.SetEnvironmentVariable("OPENALPR_API_URL", Server.Address(Backend) + "/none/");
+            s.Do("camera " + Images.Qr("hh88hhh"));
+            s.Do("click btnRetake");
+            Dialog(s, "Nothing found");
         }
 
         [Fact]
