@@ -352,9 +352,11 @@ namespace OBROVIO.Droid
                 var resultScan = await scanner.Scan(options);
                 if (resultScan != null)
                 {
-                    var progressDialog = ProgressDialog.Show(this, "", "Logging in...", true);
+                    // This runs on a worker thread, so the dialog is made on the UI thread.
+                    ProgressDialog progressDialog = null;
                     RunOnUiThread(() =>
                     {
+                        progressDialog = ProgressDialog.Show(this, "", "Logging in...", true);
                         progressDialog.SetProgressStyle(ProgressDialogStyle.Spinner);
                     });
                     await Task.Run(() =>
@@ -372,7 +374,7 @@ namespace OBROVIO.Droid
                 }
                 else
                 {
-                    Toast.MakeText(this, "Code unreadable", ToastLength.Long).Show();
+                    RunOnUiThread(() => Toast.MakeText(this, "Code unreadable", ToastLength.Long).Show());
                 }
             }
             catch (Exception ex)

@@ -353,6 +353,11 @@ namespace OBROVIO.Droid.Activities
             else
             {
                 Location location = mItems.FirstOrDefault();
+                if (location == null)
+                {
+                    Toast.MakeText(this, "No location found", ToastLength.Long).Show();
+                    return;
+                }
                 LocationID = location.locationId.ToString();
                 AccountNumber = location.accountNo;
                 // The picker decision uses the full site count. The list shown is built from
@@ -687,6 +692,7 @@ namespace OBROVIO.Droid.Activities
             alert.SetMessage(mItems[e.Position].name);
             alert.SetPositiveButton("OK", (senderAlert, args) =>
             {
+                _dialog.Dismiss();
                 // e.Position indexes the filtered mItems list, not user.Customer.locations. So the
                 // location is found again by id in the full list rather than by position.
                 Location location = user.Customer.locations.Where(x => x.locationId == mItems[e.Position].locationId).FirstOrDefault();
@@ -695,8 +701,7 @@ namespace OBROVIO.Droid.Activities
                 if (location.sites.Count > 1)
                 {
 
-                    // Unlike the single-location path, this site list is used unfiltered.
-                    mItemsSites = location.sites;
+                    mItemsSites = location.sites.Where(x => x.deleted != true).ToList();
                     var adapterSite = new SiteAdapter(this, mItemsSites);
                     var listViewSite = new ListView(this);
                     listViewSite.Adapter = adapterSite;
@@ -704,7 +709,7 @@ namespace OBROVIO.Droid.Activities
                     Android.Support.V7.App.AlertDialog.Builder alertSites = new Android.Support.V7.App.AlertDialog.Builder(this);
                     alertSites.SetView(listViewSite);
 
-                    alert.SetNeutralButton("Cancel", (senderAlertSites, argsSites) =>
+                    alertSites.SetNeutralButton("Cancel", (senderAlertSites, argsSites) =>
                     {
                         alertSites.Create().Hide();
                     });

@@ -331,6 +331,11 @@ namespace OBROVIO.Droid.Activities
 
             // From here on, at most one vendor remains, and it is used without a prompt.
             var location = mItems.FirstOrDefault();
+            if (location == null)
+            {
+                Toast.MakeText(this, "No vendor found", ToastLength.Long).Show();
+                return;
+            }
 
             LocationID = location.locationId.ToString();
             AccountNumber = location.accountNo;
@@ -382,7 +387,7 @@ namespace OBROVIO.Droid.Activities
                 // site picker, otherwise the first site is used directly.
                 if (location.sites.Count > 1)
                 {
-                    mItemsSites = location.sites;
+                    mItemsSites = location.sites.Where(x => !x.deleted).ToList();
                     var adapter = new SiteAdapter(this, mItemsSites);
                     var listView = new ListView(this) { Adapter = adapter };
                     listView.ItemClick += SiteListView_ItemClick;

@@ -107,11 +107,12 @@ namespace OBROVIO.Droid.Activities
         /// </summary>
         private async void LoadUsers()
         {
-            // Reset before the request so a failed load leaves an empty list rather than the
-            // previous one for the click handler to index.
+            // Reset before the request, and shown, so a failed load leaves an empty list rather
+            // than the previous one for the click handler to index.
             mItems = new List<TeamMembers>();
 
             RunOnUiThread(() => {
+                lvMembers.Adapter = new TeamMembersAdapter(this, mItems);
                 _dialog = ShowProgress("Loading operators...", null);
             });
 
@@ -134,8 +135,8 @@ namespace OBROVIO.Droid.Activities
                 RunOnUiThread(() =>
                 {
                     // This runs on every successful load, and OnResume loads each time the screen
-                    // returns, so the handler is attached once more per resume and one tap can
-                    // then open several confirmation dialogs.
+                    // returns, so the handler is detached first to stay attached once.
+                    lvMembers.ItemClick -= lvMembers_ItemClick;
                     lvMembers.ItemClick += lvMembers_ItemClick;
                 });
 
@@ -157,7 +158,7 @@ namespace OBROVIO.Droid.Activities
 
             builder.SetTitle("Please confirm");
             builder.SetMessage("Do you want to remove " + mItems[e.Position].OperatorName + " from the team ?");
-            builder.SetPositiveButton("Remove", (senderAlert, args) =>
+            builder.SetPositiveButton("Remove", async (senderAlert, args) =>
             {
 
                 string token = LocalData.GetToken();
@@ -165,15 +166,15 @@ namespace OBROVIO.Droid.Activities
                 // between, the position may point at a different member or past the end.
                 var request = new RestRequest("api/team/delete?id=" + mItems[e.Position].TeamMembersId, Method.DELETE);
                 request.AddParameter("Authorization", string.Format("Bearer " + token), ParameterType.HttpHeader);
-                // These calls run on the UI thread inside the dialog callback, so the screen
-                // freezes until the delete and the reload return.
-                IRestResponse response = client.Execute(request);
+                // The delete and the reload are awaited, so the UI thread is not blocked while
+                // they run.
+                IRestResponse response = await client.ExecuteAsync(request);
 
                 if (response.IsSuccessful)
                 {
                     var request2 = new RestRequest("api/team/get?UserId=" + user.Id, Method.GET);
                     request2.AddParameter("Authorization", string.Format("Bearer " + token), ParameterType.HttpHeader);
-                    IRestResponse response2 = client.Execute(request2);
+                    IRestResponse response2 = await client.ExecuteAsync(request2);
 
                     // The local count is only decremented when the reload also succeeds; a
                     // successful delete followed by a failed reload leaves the count one too high.
@@ -262,7 +263,7 @@ namespace OBROVIO.Droid.Activities
                 builder.SetView(view);
 
                 builder.SetTitle("Are you ?");
-                builder.SetPositiveButton("YES", (senderAlert, args)=> {
+                builder.SetPositiveButton("YES", async (senderAlert, args)=> {
 
                     Android.App.ProgressDialog progressDialogAdd = Android.App.ProgressDialog.Show(this, "", "Adding Operator...", true);
                     RunOnUiThread(() =>
@@ -271,11 +272,11 @@ namespace OBROVIO.Droid.Activities
                     });
 
                     string token2 = LocalData.GetToken();
-                    // Name and number are concatenated into the query string unescaped, so spaces,
-                    // '&' or '=' in an operator name change the parameters the server receives.
-                    var request = new RestRequest("api/team/add?UserId=" + user.Id + "&OperatorName=" + EmpName + "&OperatorNumber=" + EmpNumber, Method.POST);
+                    // Name and number are URL-encoded, so spaces, '&' or '=' in an operator name
+                    // reach the server as they are.
+                    var request = new RestRequest("api/team/add?UserId=" + user.Id + "&OperatorName=" + System.Net.WebUtility.UrlEncode(EmpName) + "&OperatorNumber=" + System.Net.WebUtility.UrlEncode(EmpNumber), Method.POST);
                     request.AddParameter("Authorization", string.Format("Bearer " + token2), ParameterType.HttpHeader);
-                    IRestResponse response = client.Execute(request);
+                    IRestResponse response = await client.ExecuteAsync(request);
 
                     if (response.IsSuccessful)
                     {
@@ -291,7 +292,7 @@ namespace OBROVIO.Droid.Activities
 
                         var request2 = new RestRequest("api/team/get?UserId=" + user.Id, Method.GET);
                         request2.AddParameter("Authorization", string.Format("Bearer " + token2), ParameterType.HttpHeader);
-                        IRestResponse response2 = client.Execute(request2);
+                        IRestResponse response2 = await client.ExecuteAsync(request2);
 
                         if (response2.IsSuccessful)
                         {
@@ -397,15 +398,14 @@ namespace OBROVIO.Droid.Activities
                     request.AddParameter("Authorization", string.Format("Bearer " + LocalData.GetToken()), ParameterType.HttpHeader);
                     var response = client.Execute(request);
 
-                    // On timeout this starts MainActivity and finishes, but execution continues,
-                    // so the empty content still goes to the deserialiser and the timeout usually
-                    // ends up in the catch below.
+                    // On timeout this starts MainActivity, finishes and stops here.
                     if (response.ResponseStatus == ResponseStatus.TimedOut)
                     {
                         Intent intent = new Intent(this, typeof(MainActivity));
                         intent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.ClearTask);
                         StartActivityForResult(intent, 0);
                         Finish();
+                        return UserCheck;
                     }
 
                     // Empty or non-JSON content yields null or throws; a null InfoOps makes the
@@ -424,6 +424,7 @@ namespace OBROVIO.Droid.Activities
                         intent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.ClearTask);
                         StartActivityForResult(intent, 0);
                         Finish();
+                        return UserCheck;
                     }
 
                     InfoOps = JsonConvert.DeserializeObject<ResponseOpsCheck>(response.Content);

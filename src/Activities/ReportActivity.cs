@@ -137,9 +137,8 @@ namespace OBROVIO.Droid.Activities
                     });
 
 
-                    // If CreatePlotModel failed it returned null, so plotView.Model is null here
-                    // and this call throws.
-                    RunOnUiThread(() => plotView.Model.InvalidatePlot(true));
+                    // If CreatePlotModel failed it returned null, and there is no plot to redraw.
+                    RunOnUiThread(() => plotView.Model?.InvalidatePlot(true));
 
                     RunOnUiThread(() => {
                            progressDialog.Dismiss();

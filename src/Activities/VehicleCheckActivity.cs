@@ -113,9 +113,14 @@ namespace OBROVIO.Droid.Activities
                         Toast.MakeText(this, "Value is required.", ToastLength.Short).Show();
                     });
                 }
+                else if (!int.TryParse(txtMileage.Text, out _))
+                {
+                    Toast.MakeText(this, "Mileage is not valid.", ToastLength.Short).Show();
+                    txtMileage.RequestFocus();
+                }
                 else
                 {
-                    // Convert.ToInt32 on a string throws on non-numeric text; a null limit
+                    // Convert.ToInt32 on the limit throws on non-numeric text; a null limit
                     // converts to 0, so any positive mileage counts as exceeded.
                     int customerMileageLimit = Convert.ToInt32(this.user.Customer.MileageLimit);
                     int enteredMileage = Convert.ToInt32(txtMileage.Text);
@@ -245,15 +250,20 @@ namespace OBROVIO.Droid.Activities
             });
 
             var api = new WebApiHelper();
-            var items = await api.Post("api/forms/SaveVehicleCheck", vc, WebApiHelper.HttpMethod.Post);
+            // A post that throws comes back as a reply with no content.
+            var items = await api.Post("api/forms/SaveVehicleCheck", vc, WebApiHelper.HttpMethod.Post)
+                .ContinueWith(t => t.IsFaulted ? new WebApiHelper.HttpClientResponse() : t.Result);
             var ItemsData2 = items;
             bool success = false;
 
-            string test = ItemsData2.Content;
+            string test = ItemsData2.Content ?? "";
             // The reply arrives wrapped in one character at each end, e.g. "1" with quotes, so
-            // both are cut before comparing; a body shorter than two characters throws here.
-            test = test.Remove(0,1);
-            test = test.Remove(test.Length - 1);
+            // both are cut before comparing; a body shorter than two characters is left as it is.
+            if (test.Length >= 2)
+            {
+                test = test.Remove(0,1);
+                test = test.Remove(test.Length - 1);
+            }
             if (test == "1"){ 
                 success = true;
             }

@@ -30,8 +30,8 @@ namespace OBROVIO.Droid.Helpers
 
         private static string url => System.Environment.GetEnvironmentVariable("OBROVIO_JOBS_API_URL") ?? "https://jobsapi.example";
         /// <summary>
-        /// method is the path relative to the base address; only Get and Post are handled, any
-        /// other value leaves response null and the read below throws.
+        /// method is the path relative to the base address; data is the JSON body of a Post or
+        /// Put.
         /// </summary>
         public async Task<HttpClientResponse> Post(string method, object data, HttpMethod httpmethod)
         {
@@ -65,6 +65,12 @@ namespace OBROVIO.Droid.Helpers
                             response = await http.PostAsync(method, null);
                         }
 
+                        break;
+                    case HttpMethod.Put:
+                        response = await http.PutAsync(method, data == null ? null : new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json"));
+                        break;
+                    case HttpMethod.Delete:
+                        response = await http.DeleteAsync(method);
                         break;
                 }
 

@@ -117,7 +117,12 @@ namespace Android.App
         protected readonly Context Context;
         View content;
 
-        public Dialog(Context context) { Context = context; }
+        public Dialog(Context context)
+        {
+            // As on Android, a dialog's handler needs the looper of the thread that makes it.
+            if (!Phone.Current.OnUiThread) throw new Java.Lang.RuntimeException("Can't create handler inside thread that has not called Looper.prepare()");
+            Context = context;
+        }
 
         public Activity Owner => Context as Activity;
         public bool Cancelable { get; private set; } = true;

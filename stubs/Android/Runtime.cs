@@ -79,7 +79,12 @@ namespace Java.Lang
         public Exception(string message) : base(message) { }
     }
 
-    public class IllegalStateException : Exception
+    public class RuntimeException : Exception
+    {
+        public RuntimeException(string message) : base(message) { }
+    }
+
+    public class IllegalStateException : RuntimeException
     {
         public IllegalStateException(string message) : base(message) { }
     }

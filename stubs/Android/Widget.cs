@@ -23,7 +23,8 @@ namespace Android.Widget
 
         Toast(string text) { this.text = text; }
 
-        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
+        public static Toast MakeText(Context context, string text, ToastLength duration) =>
+            Phone.Current.OnUiThread ? new Toast(text) : throw new Java.Lang.RuntimeException("Can't toast on a thread that has not called Looper.prepare()");
 
         public void Show() => Phone.Current.Toast(text);
     }

@@ -96,9 +96,17 @@ namespace OBROVIO.Droid.Tests
             Fill(s, "0", empty: 1);
             s.Do("click btVChkSave");
             s.WaitToast("Value is required.");
+            Fill(s, "99999999999");
+            s.Do("click btVChkSave");
+            s.WaitToast("Mileage is not valid.");
             Fill(s, "0");
             s.Do("click btVChkSave");
             s.WaitToast("Mileage must be greater than 0");
+            Environment.SetEnvironmentVariable("OBROVIO_JOBS_API_URL", Server.Address(Backend) + "/none/");
+            s.Do("click btVChkSave");
+            s.WaitToast("");
+            Assert.Null(s.Phone.TopDialog);
+            Environment.SetEnvironmentVariable("OBROVIO_JOBS_API_URL", Server.Address(Backend));
             Assert.Null(StoredJob(Extra(s, "JobId")).VehicleCheck);
             s.Do("check swRequireService");
             Dialog(s, "Confirm require service ?");

@@ -84,6 +84,8 @@ namespace OBROVIO.Droid.Tests
             Pick(s, "Select Location", 0);
             Assert.Equal("Northgate Airport", Dialog(s, "Confirm location ").Message);
             s.Do("press OK");
+            Dialog(s, "Select Site");
+            Assert.DoesNotContain("Airport Old Bay", s.Do("screen"));
             Pick(s, "Select Site", 1);
             Assert.Equal("Airport Bay B", Dialog(s, "Confirm site").Message);
             s.Do("press OK");
@@ -146,16 +148,28 @@ namespace OBROVIO.Droid.Tests
             var plot = s.Phone.Run(() => s.Phone.Top.ContentView.Descendants().OfType<PlotView>().Single());
             s.WaitFor(() => plot.Model != null, "the chart");
             Assert.Equal("\"Cleans per code\" labels [VAL, INT] values [1, 1]", plot.Describe());
+            // A report that cannot be asked for leaves no chart and closes its wait.
+            Environment.SetEnvironmentVariable("OBROVIO_REPORTS_API_URL", "no address");
+            s.Do("camera " + Images.Qr("2002"));
+            s.Do($"click {Num(s, "Button \"Generate\"")}");
+            s.WaitFor(() => plot.Model == null && s.Phone.TopDialog == null, "the empty chart");
         }
 
         [Fact]
         public void EmptyUnreadAndRefusedOperatorsGoNoFurther()
         {
+            lock (Store) Store.Locations.ForEach(l => l.deleted |= l.customerId == 2);
             using var s = LoggedIn("northgate", "Northgate#1", "NoAmsActivity");
             Manual(s, null);
             s.WaitToast("Operator Number is null");
             Manual(s, "2003");
             s.WaitToast("Scanned code not recognised or operator not active.");
+            Assert.Null(s.Phone.TopDialog);
+            // Without a location left the job goes no further either.
+            Manual(s, "2001");
+            Dialog(s, "Are you ?");
+            s.Do("press YES");
+            s.WaitToast("No location found");
             Assert.Null(s.Phone.TopDialog);
             // An active number with an AMS token that is no longer the user's.
             Store.UserByName("northgate").amsToken = "AMS-OTHER";

@@ -88,6 +88,19 @@ namespace OBROVIO.Droid.Tests
             Assert.DoesNotContain("Adam Baker", s.Do("screen"));
             Assert.Equal(2, Members("obrovio"));
             Assert.Equal(2, Prefs.GetInt("ObrovioTeamMembersCount", 0));
+
+            // Each return to the screen reloads it: one tap still asks once, and a failed reload empties the list.
+            s.Do("start SuccessActivity");
+            s.Do("back");
+            s.WaitActivity("ObrovioTeamActivity");
+            s.Do("item lvTeam 0");
+            Assert.Single(s.Phone.Dialogs);
+            s.Do("press Cancel");
+            lock (Store) Store.TeamOf(Store.UserByName("obrovio").Id).UserId = "nobody";
+            s.Do("start SuccessActivity");
+            s.Do("back");
+            s.WaitActivity("ObrovioTeamActivity");
+            Assert.DoesNotContain("row 0", s.Do("screen"));
         }
 
         [Fact]
@@ -130,6 +143,7 @@ namespace OBROVIO.Droid.Tests
         [Fact]
         public void JobStartsAfterVendorSiteAndPhoto()
         {
+            lock (Store) Store.Sites.Add(new Backend.Site { siteId = 99, locationId = 1, name = "Alpha Old Bay", deleted = true });
             using var s = LoggedIn("obrovio", "Obrovio#1", "ObrovioStartActivity");
             s.Do("camera " + Images.Photo());
             var picker = s.Do("click btnCompleteJob");
@@ -142,6 +156,7 @@ namespace OBROVIO.Droid.Tests
             Assert.Equal(("Confirm vendor ", "Alpha Motors"), (Dialog(s).Title, Dialog(s).Message));
             s.Do("press OK");
             Assert.Equal("Select Site", Dialog(s).Title);
+            Assert.DoesNotContain("Alpha Old Bay", s.Do("screen"));
             s.Do("item #7 1");
             Assert.Equal(("Confirm site", "Alpha South"), (Dialog(s).Title, Dialog(s).Message));
             s.Do("press OK");
@@ -169,7 +184,7 @@ namespace OBROVIO.Droid.Tests
         }
 
         [Fact]
-        public void WithoutTakePictureTheOneVendorOpensTheJobAtOnce()
+        public void WithoutTakePictureTheOneVendorOpensTheJobAtOnceAndNoVendorStays()
         {
             using var s = LoggedIn("obrovio2", "Obrovio#2", "ObrovioStartActivity");
             s.Do("click btnCompleteJob");
@@ -177,6 +192,11 @@ namespace OBROVIO.Droid.Tests
             Assert.Equal(("Blue Team", "T200", "3", "4", null), (job.OperatorName, job.OperatorNumber, job.locationId, job.siteId, job.imgPath));
             Assert.Equal("BLUE TEAM", s.View<TextView>(Resource.Id.txtJobOperator).Text);
             Assert.Equal("Gamma Depot", s.View<TextView>(Resource.Id.txtLocationName).Text);
+            lock (Store) Store.UserByName("obrovio2").ObrovioLinkedAcc = "ACC-999";
+            using var none = LoggedIn("obrovio2", "Obrovio#2", "ObrovioStartActivity");
+            none.Do("click btnCompleteJob");
+            none.WaitToast("No vendor found");
+            Assert.Equal("ObrovioStartActivity", none.Phone.Top.GetType().Name);
         }
 
         [Fact]
