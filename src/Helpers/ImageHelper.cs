@@ -42,8 +42,9 @@ namespace OBROVIO.Droid.Helpers
                     break;
                 case "1":
                     break;
-                default:
-                    bmMatrix.PreRotate(orientation == "3" ? 180 : orientation == "8" ? 270 : 0);
+                case "3":
+                case "8":
+                    bmMatrix.PreRotate(orientation == "3" ? 180 : 270);
                     rotatedBitmap = Bitmap.CreateBitmap(rotatedBitmap, 0, 0, rotatedBitmap.Width, rotatedBitmap.Height,
                             bmMatrix, false);
                     bmMatrix.Dispose();

@@ -20,13 +20,6 @@ namespace OBROVIO.Droid.Tests
 
         static bool Shown(PhoneSession s, int id) => s.View<View>(id).Visibility == ViewStates.Visible;
 
-        byte[] Content(string url)
-        {
-            var stream = new MemoryStream();
-            Blob(url).DownloadToStreamAsync(stream).Wait();
-            return stream.ToArray();
-        }
-
         /// <summary>A job as a user submits it: operator by number, first location and site, a photo if asked, the registration (scanned by a reg scanner), first code.</summary>
         static PhoneSession Job(string user, string password, string number, string reg, string next, PhoneSession s = null)
         {

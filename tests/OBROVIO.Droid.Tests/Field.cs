@@ -135,6 +135,13 @@ namespace OBROVIO.Droid.Tests
         protected Microsoft.WindowsAzure.Storage.Blob.CloudBlockBlob Blob(string url) =>
             new(new Uri(url), Microsoft.WindowsAzure.Storage.CloudStorageAccount.Parse(Field.Storage).Credentials);
 
+        protected byte[] Content(string url)
+        {
+            var stream = new MemoryStream();
+            Blob(url).DownloadToStreamAsync(stream).Wait();
+            return stream.ToArray();
+        }
+
         protected static PhoneSession LoggedIn(string user, string password, string screen, PhoneSession session = null)
         {
             var s = session ?? new PhoneSession();

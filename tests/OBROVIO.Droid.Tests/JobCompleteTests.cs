@@ -122,9 +122,7 @@ namespace OBROVIO.Droid.Tests
             s.WaitActivity("JobSuccessActivity");
             var job = StoredJob(Extra(s, "JobId"));
             Assert.Equal(("40008", "40011"), (job.locationId, job.siteId));
-            using var stored = new MemoryStream();
-            Blob(job.imgPath).DownloadToStreamAsync(stored).Wait();
-            Assert.Equal(bytes, stored.ToArray());
+            Assert.Equal(bytes, Content(job.imgPath));
         }
 
         [Fact]
