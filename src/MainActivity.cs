@@ -192,7 +192,6 @@ namespace OBROVIO.Droid
                                 // This stores the text of the username field, not the username
                                 // from the QR lookup. On the next start it prefills the field.
                                 LocalData.AddData("LoginName", txtUsername.Text);
-                                user = new AspNetUser();
                                 user = JsonConvert.DeserializeObject<AspNetUser>(content);
                                 // stayLoggedIn mirrors the profile's CheckInOut flag.
                                 if (user.CheckInOut)

@@ -9,8 +9,7 @@ namespace OBROVIO.Droid.Helpers
     {
         public static RestClient GetClient()
         {
-            var url = new RestClient(System.Environment.GetEnvironmentVariable("OBROVIO_API_URL") ?? "https://fieldapi.example");
-            return url;
+            return new RestClient(System.Environment.GetEnvironmentVariable("OBROVIO_API_URL") ?? "https://fieldapi.example");
         }
     }
 }

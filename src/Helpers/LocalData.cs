@@ -24,15 +24,13 @@ namespace OBROVIO.Droid.Helpers
         {
             var prefs = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
             // Returns null when the key is absent.
-            var value = prefs.GetString(name, null);
-            return value;
+            return prefs.GetString(name, null);
         }
 
         public static string GetToken()
         {
             var prefs = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
-            var token = prefs.GetString("token", null);
-            return token;
+            return prefs.GetString("token", null);
         }
 
         /// <summary>
@@ -43,11 +41,7 @@ namespace OBROVIO.Droid.Helpers
         {
             var prefs = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
             var userString = prefs.GetString("userData", null);
-            // This instance is overwritten right away.
-            AspNetUser user = new AspNetUser();
-
-            user = JsonConvert.DeserializeObject<AspNetUser>(userString); ;
-            return user;
+            return JsonConvert.DeserializeObject<AspNetUser>(userString);
         }
     }
 }

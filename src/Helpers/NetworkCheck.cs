@@ -41,9 +41,9 @@ namespace OBROVIO.Droid.Helpers
         {
             bool check = false;
             // Any cellular link counts, not only LTE.
-            ConnectionType searchWiFi = ConnectionType.Cellular;
+            ConnectionType searchCellular = ConnectionType.Cellular;
             IEnumerable<ConnectionType> types = CrossConnectivity.Current.ConnectionTypes;
-            if (types.Contains(searchWiFi))
+            if (types.Contains(searchCellular))
             {
                 check = true;
             }

@@ -43,8 +43,8 @@ namespace OBROVIO.Droid.Helpers
 
             TextView name = row.FindViewById<TextView>(Resource.Id.nameItem);
             name.Text = mItems[position].Code;
-            TextView id = row.FindViewById<TextView>(Resource.Id.countItem);
-            id.Text = mItems[position].count.ToString();
+            TextView count = row.FindViewById<TextView>(Resource.Id.countItem);
+            count.Text = mItems[position].count.ToString();
 
             return row;
         }

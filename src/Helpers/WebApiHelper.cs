@@ -76,9 +76,7 @@ namespace OBROVIO.Droid.Helpers
 
                 // Blocks on .Result inside an async method; the body is read whatever the status,
                 // so error bodies reach Content too.
-                var getResult = response.Content.ReadAsStringAsync();
-
-                responseClient.Content = getResult.Result;
+                responseClient.Content = response.Content.ReadAsStringAsync().Result;
                 responseClient.isOK = response.IsSuccessStatusCode;
                 // StatusCode holds the enum name, for example "NotFound", not the number.
                 responseClient.StatusCode = response.StatusCode.ToString();
