@@ -14,8 +14,6 @@ namespace OBROVIO.Droid.Activities
         /// </summary>
         public AlertDialog ShowProgress(string title, string message)
         {
-            AlertDialog dialog = null;
-
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             if (string.IsNullOrEmpty(title))
                 title = "Please wait...";
@@ -50,8 +48,7 @@ namespace OBROVIO.Droid.Activities
             builder.SetView(layout);
             // Show both creates and displays, so the returned dialog is already visible and must
             // be created on the UI thread.
-            dialog = builder.Show();
-            return dialog;
+            return builder.Show();
         }
 
     }

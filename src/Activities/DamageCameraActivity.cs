@@ -31,11 +31,11 @@ namespace OBROVIO.Droid.Activities
 
             // The damage list comes in as JSON; missing or empty extra leaves an empty list and
             // the grid is never looked up or bound.
-            var mylist = Intent.GetStringExtra("DamageList") ?? "";
+            var json = Intent.GetStringExtra("DamageList") ?? "";
             _damageList = new List<Damage>();
-            if (!string.IsNullOrEmpty(mylist))
+            if (!string.IsNullOrEmpty(json))
             {
-                 _damageList = JsonConvert.DeserializeObject<List<Damage>>(mylist);
+                 _damageList = JsonConvert.DeserializeObject<List<Damage>>(json);
                  // The grid is only bound when a list was passed in, so gv stays null otherwise.
                  gv = (GridView)FindViewById(Resource.Id.gridView1);
                  gv.Adapter = new GridViewDamageAdapter(this, _damageList);

@@ -231,7 +231,7 @@ namespace OBROVIO.Droid.Activities
                     // Checkbox questions start ticked and the box itself ignores taps, so tapping
                     // the row is the only way to toggle it. For list questions the checkbox was
                     // never added to the row, so toggling it changes nothing that is read.
-                    if ((bool)cb.Checked)
+                    if (cb.Checked)
                     {
                         cb.Checked = false;
                     }
@@ -269,16 +269,16 @@ namespace OBROVIO.Droid.Activities
                 ll.Orientation = Android.Widget.Orientation.Horizontal;
                 ll.LayoutParameters = buttonExtrasParam;
 
-                Button aExtras = new Button(this);
-                aExtras.SetBackgroundResource(Resource.Drawable.button_red);
-                aExtras.SetTextColor(Color.ParseColor("#ffffff"));
-                aExtras.Text = "Image";
-                aExtras.Id = 500 + i.Id;
-                aExtras.LayoutParameters = buttonExtrasParam;
-                aExtras.Gravity = GravityFlags.Center;
-                aExtras.Click += async delegate
+                Button imageExtras = new Button(this);
+                imageExtras.SetBackgroundResource(Resource.Drawable.button_red);
+                imageExtras.SetTextColor(Color.ParseColor("#ffffff"));
+                imageExtras.Text = "Image";
+                imageExtras.Id = 500 + i.Id;
+                imageExtras.LayoutParameters = buttonExtrasParam;
+                imageExtras.Gravity = GravityFlags.Center;
+                imageExtras.Click += async delegate
                 {
-                    var _path = await Capture(new CustomCamera.Android.CameraRequest
+                    var filePath = await Capture(new CustomCamera.Android.CameraRequest
                     {
                         Orientation = SurfaceOrientation.Landscape,
                         UseFrontCamera = false,
@@ -289,8 +289,6 @@ namespace OBROVIO.Droid.Activities
                         ReqHeight = user.CameraHeight
                     });
 
-                    var filePath = _path;
-
                     if (string.IsNullOrEmpty(filePath))
                     {
                         return;
@@ -298,7 +296,7 @@ namespace OBROVIO.Droid.Activities
 
                     // The question id is recovered from the button's own id (500 + Id), so this
                     // offset must match the one assigned when the button was built.
-                    var Id = aExtras.Id - 500;
+                    var Id = imageExtras.Id - 500;
 
                     //SaveData
                     _tempList.Where(x => x.Id == Id).Select(x => { x.ImageUrl = filePath; return x; }).ToList();
@@ -316,7 +314,7 @@ namespace OBROVIO.Droid.Activities
 
                     // The Image button is hidden while a photo is attached and shown again only
                     // after that photo is deleted, which keeps one image per question.
-                    aExtras.Visibility = ViewStates.Gone;
+                    imageExtras.Visibility = ViewStates.Gone;
                     // A handler is added on every capture and removed when its photo is deleted,
                     // so the grid carries one handler for the photo it shows.
                     EventHandler<AdapterView.ItemClickEventArgs> onItemClick = null;
@@ -345,7 +343,7 @@ namespace OBROVIO.Droid.Activities
                             gvA.Adapter = new Helpers.GridViewDamageAdapter(this, _damageList);
 
                             gvA.Visibility = ViewStates.Gone;
-                            aExtras.Visibility = ViewStates.Visible;
+                            imageExtras.Visibility = ViewStates.Visible;
                             gvA.ItemClick -= onItemClick;
 
                         });
@@ -362,15 +360,15 @@ namespace OBROVIO.Droid.Activities
                     gvA.ItemClick += onItemClick;
                 };
 
-                ll.AddView(aExtras);
+                ll.AddView(imageExtras);
 
-                Button cExtras = new Button(this);
-                cExtras.SetBackgroundResource(Resource.Drawable.button_red);
-                cExtras.SetTextColor(Color.ParseColor("#ffffff"));
-                cExtras.Text = "Note";
-                cExtras.LayoutParameters = buttonExtrasParam;
-                cExtras.Gravity = GravityFlags.Center;
-                cExtras.Click += delegate 
+                Button noteExtras = new Button(this);
+                noteExtras.SetBackgroundResource(Resource.Drawable.button_red);
+                noteExtras.SetTextColor(Color.ParseColor("#ffffff"));
+                noteExtras.Text = "Note";
+                noteExtras.LayoutParameters = buttonExtrasParam;
+                noteExtras.Gravity = GravityFlags.Center;
+                noteExtras.Click += delegate 
                 {
                     Android.Support.V7.App.AlertDialog.Builder alert = new Android.Support.V7.App.AlertDialog.Builder(this);
                     EditText Notes = new EditText(this);
@@ -400,20 +398,20 @@ namespace OBROVIO.Droid.Activities
                         {
                             // The note is keyed by the Image button's id minus 500, so both
                             // buttons of a row resolve to the same question.
-                            var id = aExtras.Id - 500;
+                            var id = imageExtras.Id - 500;
                             // ToList forces the Select so the note is actually written.
                             _tempList.Where(x => x.Id == id).Select(x => { x.Notes = Notes.Text; return x; }).ToList();
 
                             TextView txtNotesA = (TextView)layout.FindViewById(600 + i.Id);
                             txtNotesA.Text = "Notes: " + Notes.Text;
-                            cExtras.Visibility = ViewStates.Gone;
+                            noteExtras.Visibility = ViewStates.Gone;
                             txtNotesA.Visibility = ViewStates.Visible;
 
                             // Tapping the shown note only swaps the views back; the stored note
                             // text is kept and a new OK replaces it.
                             txtNotesA.Click += delegate 
                             {
-                                cExtras.Visibility = ViewStates.Visible;
+                                noteExtras.Visibility = ViewStates.Visible;
                                 txtNotesA.Visibility = ViewStates.Gone;
                             };
                         }
@@ -431,7 +429,7 @@ namespace OBROVIO.Droid.Activities
                         alert.Create().Show();
                     });
                 };
-                ll.AddView(cExtras);
+                ll.AddView(noteExtras);
 
                 Button infoExtras = new Button(this);
                 infoExtras.SetBackgroundResource(Resource.Drawable.button_red);
@@ -630,9 +628,9 @@ namespace OBROVIO.Droid.Activities
                         Toast.MakeText(this, "Successful", ToastLength.Long).Show();
                     });
 
-                    var txtactivity = new Intent(this, typeof(JobSuccessActivity));
-                    txtactivity.PutExtra("JobId", this.JobId);
-                    this.StartActivity(txtactivity);
+                    var intent = new Intent(this, typeof(JobSuccessActivity));
+                    intent.PutExtra("JobId", this.JobId);
+                    this.StartActivity(intent);
                     Finish();
                 }
                 else
@@ -672,8 +670,7 @@ namespace OBROVIO.Droid.Activities
                     if (!string.IsNullOrEmpty(i.ImageUrl))
                     {
                         var toDel = i.ImageUrl;
-                        string _newPath = await FileUpload.UploadToBlob(i.ImageUrl);
-                        i.ImageUrl = _newPath;
+                        i.ImageUrl = await FileUpload.UploadToBlob(i.ImageUrl);
                         System.IO.File.Delete(toDel);
                     }
 
@@ -698,8 +695,7 @@ namespace OBROVIO.Droid.Activities
 
                 // JobId must be a whole number string; an empty or non-numeric value throws here
                 // and is caught below, so nothing is posted.
-                var Id = Convert.ToInt32(JobId);
-                AnswersToPost.JobId = Id;
+                AnswersToPost.JobId = Convert.ToInt32(JobId);
 
                 data = await api.Post("api/forms/submitforms", AnswersToPost, HttpMethod.Post);
             }

@@ -165,7 +165,7 @@ namespace OBROVIO.Droid.Activities
             int locationId = Convert.ToInt32(JobData.locationId);
             int siteId = Convert.ToInt32(JobData.siteId);
 
-            ArrayList arrayListSites = new ArrayList();
+            ArrayList arrayListCodes = new ArrayList();
 
             // The location and the site must both exist in the cached user's customer data,
             // because loc and selectedSite are dereferenced right away.
@@ -173,19 +173,19 @@ namespace OBROVIO.Droid.Activities
             var selectedSite = loc.sites.Where(x => x.siteId == siteId).FirstOrDefault();
 
             txtLocationName.Text = loc.name;
-            arrayListSites.Add("Please select");
+            arrayListCodes.Add("Please select");
 
             // Only active codes are offered, sorted by code, after the placeholder entry.
             foreach (var item in selectedSite.codes.Where(x => x.isActive == true).OrderBy(x => x.code))
             {
-                arrayListSites.Add(item.code);
+                arrayListCodes.Add(item.code);
             }
 
             var codesList = FindViewById<Spinner>(Resource.Id.spinnerCode);
 
-            ArrayAdapter arrayAdapterSites = new ArrayAdapter(this, Resource.Drawable.spinner_layout, arrayListSites);
-            arrayAdapterSites.SetDropDownViewResource(Resource.Drawable.spinner_dropdown_layout);
-            codesList.Adapter = arrayAdapterSites;
+            ArrayAdapter arrayAdapterCodes = new ArrayAdapter(this, Resource.Drawable.spinner_layout, arrayListCodes);
+            arrayAdapterCodes.SetDropDownViewResource(Resource.Drawable.spinner_dropdown_layout);
+            codesList.Adapter = arrayAdapterCodes;
 
 
 
@@ -299,8 +299,7 @@ namespace OBROVIO.Droid.Activities
                         // SubmitJob runs on the thread pool so the UI thread can keep drawing the
                         // progress dialog. Any UI update inside it has to go through
                         // RunOnUiThread.
-                        var task = await Task.Run(() => SubmitJob(JobData));
-                        var response = task;
+                        var response = await Task.Run(() => SubmitJob(JobData));
 
                         #endregion
                         // The next screen is chosen by priority: vehicle check first, then forms,
@@ -667,10 +666,7 @@ namespace OBROVIO.Droid.Activities
                 imgPath = _currentResult.FilePath;
             }
 
-            var output = new PlateData();
-
-            var task = await Task.Run(() => ReadPlate(imgPath, country));
-            output = task;
+            var output = await Task.Run(() => ReadPlate(imgPath, country));
 
             if (Retake)
             {
@@ -727,15 +723,15 @@ namespace OBROVIO.Droid.Activities
             // The plate read races against a delay of user.TaskTimeout milliseconds. If the delay
             // finishes first, the read keeps running in the background and its result is ignored.
             // A retaken image is still deleted when that read ends.
-            Task<PlateData> LoginTask = RunRead(user.isPlateManualEntry, user.isPlateCountry, retake);
+            Task<PlateData> plateReadTask = RunRead(user.isPlateManualEntry, user.isPlateCountry, retake);
             Task timeoutTask = Task.Delay(timeoutMilliseconds);
-            Task completedTask = await Task.WhenAny(LoginTask, timeoutTask);
-            if (completedTask == LoginTask)
+            Task completedTask = await Task.WhenAny(plateReadTask, timeoutTask);
+            if (completedTask == plateReadTask)
             {
 
                 // The task has already completed, so reading Result here does not block. A failed
                 // read finds nothing.
-                output = LoginTask.Result ?? new PlateData { results = new List<results>() };
+                output = plateReadTask.Result ?? new PlateData { results = new List<results>() };
                 
                 RunOnUiThread(() =>
                 {
@@ -988,14 +984,13 @@ namespace OBROVIO.Droid.Activities
                 // camera setting. This keeps the request body small.
                 imageArray = ImageHelper.ResizeImage(imageArray, 800, 600, user.CameraQuality - 20);
                 string imageBase64 = Convert.ToBase64String(imageArray);
-                string request = imageBase64;
 
                 var client = new RestClient(System.Environment.GetEnvironmentVariable("OPENALPR_API_URL") ?? "https://api.openalpr.com");
                 // topn=10 allows up to ten plate candidates, which is why the several-matches
                 // branch exists. The country value comes from the user settings.
                 var restRequest = new RestRequest("v2/recognize_bytes?secret_key=OPENALPR_SECRET_KEY&recognize_vehicle=0&country=" + country + "&return_image=0&topn=10", Method.POST);
                 restRequest.AddHeader("Content-Type", "application/json");
-                restRequest.AddJsonBody(request);
+                restRequest.AddJsonBody(imageBase64);
 
                 var response = client.Execute(restRequest);
 

@@ -274,10 +274,10 @@ namespace OBROVIO.Droid.Activities
                     txtProgress.Text = "0";
                 });
 
-                // total is fixed before the loop. inv counts only photos the job server accepted,
+                // total is fixed before the loop. uploaded counts only photos the job server accepted,
                 // so the success dialog appears only when every PUT succeeds.
                 int total = imageItem.Count();
-                int inv = 0;
+                int uploaded = 0;
 
                 foreach (ImageItem item in imageItem)
                 {
@@ -325,14 +325,12 @@ namespace OBROVIO.Droid.Activities
                         // Only the last block is shorter than blockSize.
                         long bytesToRead = Math.Min(blockSize, bytesToUpload);
                         var blobContents = new byte[bytesToRead];
-                        string blobName = "";
                         // The file is reopened for each block and positioned at startPosition, so
                         // each block reads the next unread slice.
                         using (var fs = new FileStream(item.ImageOriginal, System.IO.FileMode.Open))
                         {
                             fs.Position = startPosition;
                             fs.Read(blobContents, 0, (int)bytesToRead);
-                            blobName = fs.Name;
                         }
 
                         // The loop blocks until the continuation has advanced bytesToUpload and
@@ -357,7 +355,7 @@ namespace OBROVIO.Droid.Activities
                             double percentComplete = (double)bytesUploaded / (double)fileSize;
 
                             RunOnUiThread(() => {
-                                txtProgress.Text = "Uploaded (" + inv + " / " + total + ") " + percentComplete.ToString("P");
+                                txtProgress.Text = "Uploaded (" + uploaded + " / " + total + ") " + percentComplete.ToString("P");
                             });
 
 
@@ -380,8 +378,8 @@ namespace OBROVIO.Droid.Activities
                     var response = client.Execute(request);
                     if (response.IsSuccessful)
                     {
-                        inv++;
-                        if (inv == total)
+                        uploaded++;
+                        if (uploaded == total)
                         {
                             CloseDialog();
 
@@ -436,7 +434,7 @@ namespace OBROVIO.Droid.Activities
                     }
                 }
 
-                success = inv == total;
+                success = uploaded == total;
                 return success;
             }
             catch (Exception ex)

@@ -152,12 +152,11 @@ namespace OBROVIO.Droid.Activities
             {
                 // Failures are reported to App Center along with the screen and user name, rather
                 // than closing the screen.
-                var ex2 = ex;
                 Dictionary<string, string> errprops = new Dictionary<string, string>();
                 errprops.Add("Activity", "NFCactivity");
                 errprops.Add("User", user.UserName);
                 errprops.Add("Error", ex.ToString());
-                Microsoft.AppCenter.Crashes.Crashes.TrackError(ex2, errprops);
+                Microsoft.AppCenter.Crashes.Crashes.TrackError(ex, errprops);
             }
         }
         

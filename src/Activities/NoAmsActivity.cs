@@ -35,7 +35,7 @@ namespace OBROVIO.Droid.Activities
                 Android.OS.Environment.DirectoryDcim
             ),
             string.Format("image_{0}.jpeg", System.Guid.NewGuid()));
-        private AspNetUser user = (AspNetUser)LocalData.GetUser();
+        private AspNetUser user = LocalData.GetUser();
 
         private ImageView imageview;
         public RestClient client = API.GetClient();
@@ -179,9 +179,9 @@ namespace OBROVIO.Droid.Activities
                     {
                         // Dates in the response are day-first with a 24-hour clock. For example,
                         // "05/03/2020 14:30:00" reads as the 5th of the third month at 14:30.
-                        var dateTimeConverter = "dd/MM/yyyy HH:mm:ss";
+                        var dateFormat = "dd/MM/yyyy HH:mm:ss";
 
-                        var isoDateTimeConverter = new Newtonsoft.Json.Converters.IsoDateTimeConverter { DateTimeFormat = dateTimeConverter };
+                        var isoDateTimeConverter = new Newtonsoft.Json.Converters.IsoDateTimeConverter { DateTimeFormat = dateFormat };
 
                         var VehicleInfos = JsonConvert.DeserializeObject<List<VehicleLookup>>(response.Content, isoDateTimeConverter);
 
@@ -211,7 +211,7 @@ namespace OBROVIO.Droid.Activities
                         {
                             RunOnUiThread(() =>
                             {
-                                inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, 0);
+                                inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, HideSoftInputFlags.None);
                             });
                             RunOnUiThread(() =>
                             {
@@ -259,7 +259,7 @@ namespace OBROVIO.Droid.Activities
                 layout.AddView(btnCancelLookup);
                 btnCancelLookup.Click += delegate
                 {
-                    inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, 0);
+                    inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, HideSoftInputFlags.None);
                     RunOnUiThread(() =>
                     {
                         _dialog.Dismiss();
@@ -292,7 +292,7 @@ namespace OBROVIO.Droid.Activities
             };
             ProcessAMSJob.Click += delegate
             {
-                Android.Support.V7.App.AlertDialog.Builder builderConfirmDeliveryNote = new Android.Support.V7.App.AlertDialog.Builder(this);
+                Android.Support.V7.App.AlertDialog.Builder builderOperatorEntry = new Android.Support.V7.App.AlertDialog.Builder(this);
 
                 View view = null;
                 // An AlertDialog has only three button slots. With manual entry enabled, NFC moves
@@ -301,22 +301,22 @@ namespace OBROVIO.Droid.Activities
                 {
                     view = LayoutInflater.Inflate(Resource.Layout.layout_alert_and_ams_qr_nfc, null);
 
-                    builderConfirmDeliveryNote.SetNeutralButton("Manual", NoHandler);
-                    builderConfirmDeliveryNote.SetPositiveButton("QR", YesHandle);
-                    builderConfirmDeliveryNote.SetNegativeButton("NFC", NfcHandler);
+                    builderOperatorEntry.SetNeutralButton("Manual", ManualEntryHandler);
+                    builderOperatorEntry.SetPositiveButton("QR", QrScanHandler);
+                    builderOperatorEntry.SetNegativeButton("NFC", NfcHandler);
                 }
                 if (!user.manualOperatorEntry)
                 {
                     view = LayoutInflater.Inflate(Resource.Layout.layout_alert_and_ams_qr_nfc, null);
 
-                    builderConfirmDeliveryNote.SetPositiveButton("QR", YesHandle);
-                    builderConfirmDeliveryNote.SetNeutralButton("NFC", NfcHandler);
+                    builderOperatorEntry.SetPositiveButton("QR", QrScanHandler);
+                    builderOperatorEntry.SetNeutralButton("NFC", NfcHandler);
                 }
 
-                builderConfirmDeliveryNote.SetView(view);
-                builderConfirmDeliveryNote.SetTitle("Step 1");
+                builderOperatorEntry.SetView(view);
+                builderOperatorEntry.SetTitle("Step 1");
 
-                builderConfirmDeliveryNote.Create().Show();
+                builderOperatorEntry.Create().Show();
             };
 
             billing.Click += delegate
@@ -467,7 +467,7 @@ namespace OBROVIO.Droid.Activities
         {
             StartActivity(typeof(NfcActivity));
         }
-        private void NoHandler(object sender, DialogClickEventArgs e)
+        private void ManualEntryHandler(object sender, DialogClickEventArgs e)
         {
             var alert = new Android.Support.V7.App.AlertDialog.Builder(this);
             EditText OperatorNumber = new EditText(this);
@@ -505,7 +505,7 @@ namespace OBROVIO.Droid.Activities
 
             dialog.Show();
         }
-        private async void YesHandle(object sender, DialogClickEventArgs e)
+        private async void QrScanHandler(object sender, DialogClickEventArgs e)
         {
             MobileBarcodeScanner scanner;
             
@@ -554,8 +554,8 @@ namespace OBROVIO.Droid.Activities
 
             // CheckScannedCode makes blocking RestSharp calls, so it runs on a worker thread to
             // keep the UI responsive. Its toast therefore has to go through RunOnUiThread.
-            ScannedUser ScannedEmpName = await Task.Run(() => { return CheckScannedCode(EmpNumber); });
-            if (ScannedEmpName.status)
+            ScannedUser scannedUser = await Task.Run(() => { return CheckScannedCode(EmpNumber); });
+            if (scannedUser.status)
             {
                 RunOnUiThread(() =>
                 {
@@ -564,8 +564,8 @@ namespace OBROVIO.Droid.Activities
                 // Operator name and number are kept in fields because the location, site and photo
                 // steps that follow are separate callbacks. The final JobViewModel is built from
                 // these fields.
-                EmpName = ScannedEmpName.Name;
-                OpsNumber = ScannedEmpName.EmpNumber;
+                EmpName = scannedUser.Name;
+                OpsNumber = scannedUser.EmpNumber;
                 Android.Support.V7.App.AlertDialog.Builder alert = new Android.Support.V7.App.AlertDialog.Builder(this);
                 var textView = new TextView(this);
                 View view = null;
@@ -573,8 +573,8 @@ namespace OBROVIO.Droid.Activities
 
                 TextView txtOpsName = view.FindViewById<TextView>(Resource.Id.textViewOpsName);
                 TextView textViewOpsNumber = view.FindViewById<TextView>(Resource.Id.textViewOpsNumber);
-                txtOpsName.Text = ScannedEmpName.Name;
-                textViewOpsNumber.Text = ScannedEmpName.EmpNumber;
+                txtOpsName.Text = scannedUser.Name;
+                textViewOpsNumber.Text = scannedUser.EmpNumber;
                 alert.SetView(view);
                 alert.SetTitle("Are you ?");
                 alert.SetPositiveButton("YES", (senderAlert, args) =>

@@ -63,18 +63,18 @@ namespace OBROVIO.Droid.Activities
               Resource.Layout.preferencelayout, dateFilters);
             dateSelectAdapter.SetDropDownViewResource(Resource.Layout.preferencelayout);
             dateSelect.Adapter = dateSelectAdapter;
-            LinearLayout.LayoutParams filtersparams = new LinearLayout.LayoutParams(
+            LinearLayout.LayoutParams buttonParams = new LinearLayout.LayoutParams(
                ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             // These margins only apply to the Generate button; the spinner is added without them.
-            filtersparams.SetMargins(40, 30, 40, 30);
-            filtersparams.Gravity = Android.Views.GravityFlags.Center;
+            buttonParams.SetMargins(40, 30, 40, 30);
+            buttonParams.Gravity = Android.Views.GravityFlags.Center;
             ll.AddView(dateSelect);
 
             Button generateButton = new Button(this);
             generateButton.SetBackgroundResource(Resource.Drawable.button_green);
             generateButton.SetTextColor(Color.ParseColor("#ffffff"));
             generateButton.Text = "Generate";
-            generateButton.LayoutParameters = filtersparams;
+            generateButton.LayoutParameters = buttonParams;
             generateButton.Gravity = Android.Views.GravityFlags.Center;
             ll.AddView(generateButton);
 

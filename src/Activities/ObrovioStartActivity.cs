@@ -138,8 +138,7 @@ namespace OBROVIO.Droid.Activities
                         Dialog dialog = alert.Create();
                         dialog.Hide();
                     });
-                    Dialog addressDialog = alert.Create();
-                    addressDialog.Show();
+                    alert.Create().Show();
                 }
             };
 
@@ -210,11 +209,11 @@ namespace OBROVIO.Droid.Activities
                     this.RunOnUiThread(() => { bar.Visibility = ViewStates.Visible; });
                     this.RunOnUiThread(() => { btnCancelLookup.Visibility = ViewStates.Gone; });
 
-                    WebApiHelper client = new WebApiHelper();
+                    WebApiHelper webApi = new WebApiHelper();
                     // The registration is trimmed and upper-cased before it goes into the query
                     // string, and the user id is sent with it. For example, " ab12 cde " is sent
                     // as "AB12 CDE".
-                    var response = await client.Post("api/vehicle/lookup?reg=" + txtReg.Text.Trim().ToUpper() + "&id=" + user.Id + "", null, WebApiHelper.HttpMethod.Get);
+                    var response = await webApi.Post("api/vehicle/lookup?reg=" + txtReg.Text.Trim().ToUpper() + "&id=" + user.Id + "", null, WebApiHelper.HttpMethod.Get);
                     if (response.isOK)
                     {
 
@@ -242,7 +241,7 @@ namespace OBROVIO.Droid.Activities
                         else
                         {
 
-                            this.RunOnUiThread(() => { inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, 0); });
+                            this.RunOnUiThread(() => { inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, HideSoftInputFlags.None); });
                             // _dialog is assigned when the lookup dialog is shown, so it is
                             // already set by the time Check can be pressed.
                             this.RunOnUiThread(() => { _dialog.Dismiss(); });
@@ -279,7 +278,7 @@ namespace OBROVIO.Droid.Activities
 
                 btnCancelLookup.Click += delegate
                 {
-                    inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, 0);
+                    inputMethodManager.HideSoftInputFromWindow(txtReg.WindowToken, HideSoftInputFlags.None);
                     this.RunOnUiThread(() => { _dialog.Dismiss(); });
                 };
 
@@ -445,8 +444,7 @@ namespace OBROVIO.Droid.Activities
             });
 
             alert.SetTitle("Confirm site");
-            Dialog addressDialog = alert.Create();
-            addressDialog.Show();
+            alert.Create().Show();
 
         }
 
@@ -488,8 +486,7 @@ namespace OBROVIO.Droid.Activities
                 alert.SetView(view);
                 alert.SetTitle("Step 2");
 
-                Dialog terms = alert.Create();
-                terms.Show();
+                alert.Create().Show();
             }
             else
             {

@@ -284,10 +284,10 @@ namespace OBROVIO.Droid.Activities
                             progressDialogAdd.Dismiss();
                         });
 
-                        Android.App.ProgressDialog progressDialogD = Android.App.ProgressDialog.Show(this, "", "Loading Operators...", true);
+                        Android.App.ProgressDialog progressDialogReload = Android.App.ProgressDialog.Show(this, "", "Loading Operators...", true);
                         RunOnUiThread(() =>
                         {
-                            progressDialogD.SetProgressStyle(Android.App.ProgressDialogStyle.Spinner);
+                            progressDialogReload.SetProgressStyle(Android.App.ProgressDialogStyle.Spinner);
                         });
 
                         var request2 = new RestRequest("api/team/get?UserId=" + user.Id, Method.GET);
@@ -313,7 +313,7 @@ namespace OBROVIO.Droid.Activities
                             editor.Commit();
 
                             RunOnUiThread(() => {
-                                progressDialogD.Dismiss();
+                                progressDialogReload.Dismiss();
                             });
 
                             RunOnUiThread(() => {
@@ -323,7 +323,7 @@ namespace OBROVIO.Droid.Activities
                         else
                         {
                             RunOnUiThread(() => {
-                                progressDialogD.Dismiss();
+                                progressDialogReload.Dismiss();
                             });
                         }
                     } else
@@ -391,10 +391,10 @@ namespace OBROVIO.Droid.Activities
                 ResponseOpsCheck InfoOps = new ResponseOpsCheck();
                 if (user.isUserCheckAMS == true)
                 {
-                    AspNetUser users = LocalData.GetUser();
+                    AspNetUser storedUser = LocalData.GetUser();
                     // ?? binds looser than +, so it applies to the whole concatenated string,
                     // which is never null; a null amsVersion becomes an empty value.
-                    var request = new RestRequest("api/user/checkOperator?token=" + users.amsToken + "&operatorNumber=" + EmpCode + "&amsVersion="+users.amsVersion ?? "", Method.GET);
+                    var request = new RestRequest("api/user/checkOperator?token=" + storedUser.amsToken + "&operatorNumber=" + EmpCode + "&amsVersion="+storedUser.amsVersion ?? "", Method.GET);
                     request.AddParameter("Authorization", string.Format("Bearer " + LocalData.GetToken()), ParameterType.HttpHeader);
                     var response = client.Execute(request);
 

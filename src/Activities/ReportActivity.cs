@@ -199,14 +199,14 @@ namespace OBROVIO.Droid.Activities
                                 into g
                                 select new
                                 {
-                                    Product = g.Key.Code,
+                                    Code = g.Key.Code,
                                     Count = g.Select(a => a.Code).Count()
                                 };
 
                     foreach (var item in group)
                     {
 
-                        cleans.Add(new Report { Code = item.Product, count = item.Count });
+                        cleans.Add(new Report { Code = item.Code, count = item.Count });
                     }
 
                     // The total is every job returned, which equals the sum of the bar heights.

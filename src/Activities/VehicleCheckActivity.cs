@@ -251,27 +251,26 @@ namespace OBROVIO.Droid.Activities
 
             var api = new WebApiHelper();
             // A post that throws comes back as a reply with no content.
-            var items = await api.Post("api/forms/SaveVehicleCheck", vc, WebApiHelper.HttpMethod.Post)
+            var response = await api.Post("api/forms/SaveVehicleCheck", vc, WebApiHelper.HttpMethod.Post)
                 .ContinueWith(t => t.IsFaulted ? new WebApiHelper.HttpClientResponse() : t.Result);
-            var ItemsData2 = items;
             bool success = false;
 
-            string test = ItemsData2.Content ?? "";
+            string reply = response.Content ?? "";
             // The reply arrives wrapped in one character at each end, e.g. "1" with quotes, so
             // both are cut before comparing; a body shorter than two characters is left as it is.
-            if (test.Length >= 2)
+            if (reply.Length >= 2)
             {
-                test = test.Remove(0,1);
-                test = test.Remove(test.Length - 1);
+                reply = reply.Remove(0,1);
+                reply = reply.Remove(reply.Length - 1);
             }
-            if (test == "1"){ 
+            if (reply == "1"){ 
                 success = true;
             }
             else
             {
                 RunOnUiThread(() =>
                 {
-                    Toast.MakeText(this, test, ToastLength.Short).Show();
+                    Toast.MakeText(this, reply, ToastLength.Short).Show();
                 });
             }
             this.RunOnUiThread(() =>

@@ -43,7 +43,7 @@ namespace OBROVIO.Droid.Activities
             // Dates in the lookup JSON must follow day/month/year with 24-hour time, e.g.
             // 05/03/2020 14:30:00.
             var iso = new IsoDateTimeConverter { DateTimeFormat = CustomFormat };
-            List<Models.VehicleLookup> jobData = JsonConvert.DeserializeObject<List<Models.VehicleLookup>>(vehicleLookupData, iso);
+            List<Models.VehicleLookup> lookups = JsonConvert.DeserializeObject<List<Models.VehicleLookup>>(vehicleLookupData, iso);
 
             LinearLayout parentLayout = new LinearLayout(this);
             parentLayout.Orientation = Orientation.Vertical;
@@ -55,27 +55,27 @@ namespace OBROVIO.Droid.Activities
             parentLayout.AddView(img_logo);
             parentLayout.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
-            LinearLayout.LayoutParams llpHeaderHolder = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-            llpHeaderHolder.SetMargins(5, 3, 5, 3);
-            llpHeaderHolder.Gravity = GravityFlags.Center;
+            LinearLayout.LayoutParams llpBackButton = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+            llpBackButton.SetMargins(5, 3, 5, 3);
+            llpBackButton.Gravity = GravityFlags.Center;
 
             LinearLayout.LayoutParams llpCarholder = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             llpCarholder.SetMargins(5, 3, 5, 8);
             llpCarholder.Gravity = GravityFlags.Center;
 
-            LinearLayout.LayoutParams linearLayoutParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-            linearLayoutParams.SetMargins(1, 15, 1, 15);
-            linearLayoutParams.Gravity = GravityFlags.Center;
+            LinearLayout.LayoutParams llpHeaderHolder = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+            llpHeaderHolder.SetMargins(1, 15, 1, 15);
+            llpHeaderHolder.Gravity = GravityFlags.Center;
 
             LinearLayout llHeaderholder = new LinearLayout(this);
             llHeaderholder.Orientation = Orientation.Vertical;
-            llHeaderholder.LayoutParameters = linearLayoutParams;
+            llHeaderholder.LayoutParameters = llpHeaderHolder;
 
             var btnHeaderBack = new Button(this);
             btnHeaderBack.SetBackgroundResource(Resource.Drawable.aButtonWelcome231);
             btnHeaderBack.SetTextColor(Color.ParseColor("#ffffff"));
             btnHeaderBack.Text = "Back";
-            btnHeaderBack.LayoutParameters = llpHeaderHolder;
+            btnHeaderBack.LayoutParameters = llpBackButton;
             btnHeaderBack.Gravity = GravityFlags.Center;
 
             llHeaderholder.AddView(btnHeaderBack);
@@ -87,14 +87,14 @@ namespace OBROVIO.Droid.Activities
             statusText.Visibility = ViewStates.Visible;
             // Heading shows the registration of the first result; an empty list makes
             // FirstOrDefault return null and this line throws.
-            statusText.Text = jobData.FirstOrDefault().carReg;
+            statusText.Text = lookups.FirstOrDefault().carReg;
             // add here the text view
             parentLayout.AddView(statusText);
 
             lvVehicleLookup = new ListView(this);
             parentLayout.AddView(lvVehicleLookup);
 
-            var adapter = new VehicleLookupAdapter(this, jobData);
+            var adapter = new VehicleLookupAdapter(this, lookups);
             lvVehicleLookup.Adapter = adapter;
 
             btnHeaderBack.Click += (b, e) =>
